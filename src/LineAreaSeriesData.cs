@@ -1,0 +1,34 @@
+using System;
+using System.Data.SQLite;
+using DAL;
+using UserClassLibrary;
+
+namespace ItemSaleAnalysis
+{
+    /// <summary>
+    /// One point on the profit-over-time chart: the time label for the X axis and profit for the Y
+    /// axis.
+    /// </summary>
+    public class LineAreaSeriesData
+    {
+        private String time;
+
+        private Double profit;
+
+        public LineAreaSeriesData(Double profit, String time)
+        {
+            this.profit = profit;
+            this.time = time;
+        }
+
+        public String Time
+        {
+            get { return time; }
+        }
+
+        public Double Profit
+        {
+            get { return profit; }
+        }
+    }
+}
