@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Web.UI;
 using System.Windows.Forms;
-using DAL;
 using HtmlAgilityPack;
 
 namespace ItemSaleAnalysis

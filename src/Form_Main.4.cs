@@ -12,9 +12,7 @@ namespace ItemSaleAnalysis
     using System.Web;
     using System.Windows.Forms;
     using Telerik.WinControls.Data;
-    using Telerik.WinControls.Enumerations;
     using Telerik.WinControls.UI;
-    using Telerik.WinControls.UI.Data;
     using UserClassLibrary;
 
     public partial class Form_Main : RadForm

@@ -4,16 +4,12 @@ using System.Collections.Generic;
 using System.Timers;
 using System.Web.UI;
 using System.Windows.Forms;
-using DAL;
 using ItemSaleAnalysis.GoToServer;
-using ItemSaleAnalysis.SeleniumSpider;
-using ItemSaleAnalysis.TaobaoSpider;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using UserClassLibrary;
 using Image = System.Drawing.Image;
 using Size = System.Drawing.Size;
-using BLL;
 
 namespace ItemSaleAnalysis
 {

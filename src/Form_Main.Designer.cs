@@ -7,7 +7,6 @@ namespace ItemSaleAnalysis
     using System.Windows.Forms;
     using System.ComponentModel;
     using Telerik.WinControls;
-    using Telerik.WinControls.Primitives;
     using Telerik.WinControls.UI;
     using Telerik.WinControls.Data;
 

@@ -5,16 +5,12 @@ using System.Web.UI;
 using System.Threading;
 
 using SHDocVw;
-using mshtml;
 
 using Telerik.WinControls.Themes;
-using Telerik.WinControls.Collections;
 using Telerik.WinControls.UI;
-using Telerik.WinControls.UI.Data;
 
 using System.Data.SQLite;
 using UserClassLibrary;
-using Telerik.WinControls.UI.Localization;
 
 using HtmlAgilityPack;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Data.SQLite;
-using DAL;
 using UserClassLibrary;
 
 namespace ItemSaleAnalysis

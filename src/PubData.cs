@@ -8,7 +8,7 @@ namespace ItemSaleAnalysis
     /// Shared state for the fetch threads. Every is the number of pages per batch, Lest is the
     /// extra pages given to batch 10, and Item is the item being fetched.
     /// </summary>
-    public class PubData
+    public static partial class PubData
     {
         public static int Every = 0;
         public static int Lest = 0;

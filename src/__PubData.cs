@@ -7,13 +7,9 @@ namespace ItemSaleAnalysis
     /// Process-wide state shared by the form and its worker threads. These are plain static fields
     /// with no locking.
     /// </summary>
-    public static class PubData
+    public static partial class PubData
     {
         public static string BasePath = AppDomain.CurrentDomain.BaseDirectory;
-        /// <summary>
-        /// Set to true by btn_Stop_Click before any suspended worker thread is resumed.
-        /// </summary>
-        public static bool t_IsStop = false;
         public static bool IsRun;
 
         public static string KeyWord;
@@ -24,11 +20,6 @@ namespace ItemSaleAnalysis
         public static int TaskNum = 1;
         public static DateTime StartTime;
         public static List<KeyValuePair<string, string>> PustInfo;
-
-        /// <summary>
-        /// A single shared instance. GoToItem navigates the embedded browser to its Item_Url.
-        /// </summary>
-        public static Item Item = new Item();
 
     }
     public class Item
