@@ -314,6 +314,12 @@ namespace ItemSaleAnalysis
             gv_Soft.MasterGridViewTemplate.AllowAddNewRow = false;
             gv_Soft.MasterGridViewTemplate.AllowCellContextMenu = false;
             gv_Soft.MasterGridViewTemplate.AllowColumnHeaderContextMenu = false;
+            // A header click sorts these grids by the sequence in cell 0 (序号), so 9 comes before 10.
+            foreach (RadGridView gv in new RadGridView[] { gv_Sell, gv_SellChange, gv_PriceChange, gv_TitleChange, gv_Seller, gv_Soft })
+            {
+                gv.MasterTemplate.EnableCustomSorting = true;
+                gv.CustomSorting += new GridViewCustomSortingEventHandler(gv_CustomSorting);
+            }
             #endregion
         }
     }

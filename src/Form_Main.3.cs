@@ -601,6 +601,7 @@ namespace ItemSaleAnalysis
                             // cell's exact markup order.
                             r["Item_Title"] = tds[1].InnerHtml.Split(new char[] { '<' })[0];
                             r["Item_Cats"] = tds[1].InnerHtml.Split(new char[] { '>' })[1];
+                            r["Item_IsCut"] = 0;
                             r["Item_Price"] = tds[2].InnerText.Trim();
                             r["Sell_Num"] = tds[3].InnerText.Trim();
                             r["Sell_Time"] = tds[4].InnerText.Trim();

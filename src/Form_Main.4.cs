@@ -162,11 +162,10 @@ namespace ItemSaleAnalysis
                                 for (DateTime time4 = time; time4 < time2.AddDays(7.0); time4 = time4.AddDays(7.0))
                                 {
                                     int num9 = 0;
-                                    // Matches rows by year and by SQLite's %W week number. This
-                                    // only lines up if GetWeekOfYear uses the same week numbering
-                                    // as %W, where Monday starts the week and the days before the
-                                    // first Monday fall in week 00.
-                                    cmd2.CommandText = " Select Sell_Num From Sell_Log Where strftime ('%Y',Sell_Time,'localtime')='" + time4.Year + "'    AND strftime ('%W',Sell_Time,'localtime')='" + this.GetWeekOfYear(time4) + "' ";
+                                    // Matches rows by year and by SQLite's %W week number, which
+                                    // GetWeekOfYear gives too, zero-padded as %W is: Monday starts
+                                    // the week and the days before the first Monday fall in week 00.
+                                    cmd2.CommandText = " Select Sell_Num From Sell_Log Where strftime ('%Y',Sell_Time,'localtime')='" + time4.Year + "'    AND strftime ('%W',Sell_Time,'localtime')='" + this.GetWeekOfYear(time4).ToString("00") + "' ";
                                     SQLiteDataAdapter adapter2 = new SQLiteDataAdapter(cmd2);
                                     DataTable table5 = new DataTable();
                                     adapter2.Fill(table5);
@@ -177,7 +176,7 @@ namespace ItemSaleAnalysis
                                             num9 += ConvertHelper.GetInteger(table5.Rows[m]["Sell_Num"]);
                                         }
                                     }
-                                    str5 = str5 + " Insert Into Trend_Data (Sell_Time,Sell_Num,Trend_Type ) Values ('" + time.ToString("yyyy-") + this.GetWeekOfYear(time4) + "'," + num9 + ",2 ); ";
+                                    str5 = str5 + " Insert Into Trend_Data (Sell_Time,Sell_Num,Trend_Type ) Values ('" + time.ToString("yyyy-") + this.GetWeekOfYear(time4).ToString("00") + "'," + num9 + ",2 ); ";
                                 }
                                 str5 = str5 + "commit;";
                                 cmd2.CommandText = cmd2.CommandText = str5;

@@ -183,10 +183,9 @@ namespace ItemSaleAnalysis
         /// <returns></returns>
         public int GetWeekOfYear(System.DateTime dt)
         {
-            // With FirstDay and Sunday, January 1 is always in week 1 and each Sunday starts a new
-            // week. If January 1 is a Saturday, Sunday January 2 is in week 2.
-            GregorianCalendar gc = new GregorianCalendar();
-            return gc.GetWeekOfYear(dt, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
+            // Numbered as SQLite's %W, which DealChartData matches it with: each Monday starts a
+            // new week, and the days before the year's first Monday are in week 0.
+            return (dt.DayOfYear + 6 - ((int)dt.DayOfWeek + 6) % 7) / 7;
         }
 
         /// <summary>

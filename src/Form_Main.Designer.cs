@@ -820,6 +820,7 @@ namespace ItemSaleAnalysis
             // 
             // notifyIcon
             // 
+            this.notifyIcon.ContextMenuStrip = this.cms_Exit;
             this.notifyIcon.Icon = ((System.Drawing.Icon)(resources.GetObject("notifyIcon.Icon")));
             this.notifyIcon.Text = "星河人气宝贝分析师";
             this.notifyIcon.Visible = true;

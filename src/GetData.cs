@@ -150,7 +150,7 @@ namespace ItemSaleAnalysis
         /// <summary>
         /// Uses the same batching as GetData_Tb, but reads every row after the first as a record.
         /// The cell layout differs: title and variant are in cell 1, followed by price, quantity
-        /// and time. Item_IsCut is left unset.
+        /// and time. Item_IsCut is 0, as this host marks no cut price.
         /// </summary>
         public void GetData_Mall(object Order)
         {
@@ -203,6 +203,7 @@ namespace ItemSaleAnalysis
                             // "Red". A cell with no '>' throws.
                             cdr["Item_Title"] = htd[1].InnerHtml.Split('<')[0];
                             cdr["Item_Cats"] = htd[1].InnerHtml.Split('>')[1];
+                            cdr["Item_IsCut"] = 0;
                             cdr["Item_Price"] = htd[2].InnerText.Trim();
                             cdr["Sell_Num"] = htd[3].InnerText.Trim();
                             cdr["Sell_Time"] = htd[4].InnerText.Trim();

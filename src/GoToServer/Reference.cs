@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Configuration;
 using System.Web.Services;
 using System.Web.Services.Description;
 using System.Web.Services.Protocols;
@@ -8,14 +7,14 @@ using System.Web.Services.Protocols;
 namespace ItemSaleAnalysis.GoToServer
 {
     /// <summary>
-    /// The client of the update web service. Its address is the app setting UpDateUrl.
+    /// The client of the update web service, at the address that the app's settings give.
     /// </summary>
     [WebServiceBinding(Name = "UpDateSoap", Namespace = "http://tempuri.org/")]
     public partial class UpDate : SoapHttpClientProtocol
     {
         public UpDate()
         {
-            this.Url = ConfigurationManager.AppSettings["UpDateUrl"];
+            this.Url = global::ItemSaleAnalysis.Properties.Settings.Default.ItemSaleAnalysis_GoToServer_UpDate;
         }
 
         /// <summary>

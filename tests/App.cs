@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using StandInServer;
+using Telerik.WinControls.UI;
+
+namespace ItemSaleAnalysis.Tests
+{
+    /// <summary>
+    /// The program's window as Program.Main opens it, on a UI thread of its own, with the
+    /// stand-in server of stubs/ answering for the sites and the update service. The dialogs the
+    /// program opens are answered from a queue of answers, in the order they open.
+    /// </summary>
+    public sealed class App : IDisposable
+    {
+        public const string FirstHostItem = "http://item.taobao.com/item.htm?id=1001";
+        public const string SecondHostItem = "http://detail.tmall.com/item.htm?id=2002";
+        public const string Done = "分析完毕,现在可以查看分析结果";
+
+        public static readonly Server Server;
+        public readonly Form_Main Form;
+        public readonly ConcurrentQueue<string> Messages = new ConcurrentQueue<string>();
+        private readonly ConcurrentQueue<Action<Form>> answers = new ConcurrentQueue<Action<Form>>();
+        private readonly Thread watcher;
+        private volatile bool disposed;
+
+        static App()
+        {
+            Server = StartServer();
+        }
+
+        private App()
+        {
+            watcher = new Thread(WatchDialogs) { IsBackground = true };
+            watcher.Start();
+            Form = new Form_Main();
+            Form.Show();
+            Pump(() => Form.Text.Contains("  "));
+        }
+
+        /// <summary>Runs body with a new window on a new UI thread and waits for it.</summary>
+        public static void Run(Action<App> body)
+        {
+            Exception failure = null;
+            Thread ui = new Thread(() =>
+            {
+                try
+                {
+                    using (App app = new App())
+                    {
+                        body(app);
+                    }
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            ui.Join();
+            if (failure != null)
+            {
+                throw new Exception(failure.Message, failure);
+            }
+        }
+
+        private static Server StartServer()
+        {
+            Uri service = new Uri(new GoToServer.UpDate().Url);
+            Server server = new Server(service.Port, AppDomain.CurrentDomain.BaseDirectory);
+            server.Start();
+            // As http_proxy does for the program: the sites are reached through the stand-in.
+            WebRequest.DefaultWebProxy = new WebProxy(service.GetLeftPart(UriPartial.Authority));
+            return server;
+        }
+
+        /// <summary>Processes the window's messages until done holds.</summary>
+        public static void Pump(Func<bool> done, int seconds = 60)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done())
+            {
+                if (DateTime.Now > end)
+                {
+                    throw new TimeoutException("Waited " + seconds + " s in vain.");
+                }
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public T Get<T>(string field)
+        {
+            return (T)typeof(Form_Main).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+        }
+
+        public void Set(string field, object value)
+        {
+            typeof(Form_Main).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Form, value);
+        }
+
+        public object Call(string method, params object[] args)
+        {
+            try
+            {
+                return typeof(Form_Main).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(Form, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        public void Click(string button)
+        {
+            Get<RadButton>(button).PerformClick();
+        }
+
+        public string State
+        {
+            get { return Get<RadLabelElement>("lbl_State").Text; }
+        }
+
+        public Thread[] Workers
+        {
+            get { return Enumerable.Range(1, 10).Select(i => Get<Thread>("thread" + i)).ToArray(); }
+        }
+
+        /// <summary>Analyses the item at url as a user does: the address, 开始分析, then waits.</summary>
+        public void Analyse(string url)
+        {
+            Get<RadTextBox>("txt_ItemUrl").Text = url;
+            Click("btn_Start");
+            Pump(() => State == Done && Get<RadButton>("btn_Start").Text == "开始分析");
+        }
+
+        /// <summary>Answers the next dialog by clicking its button with this text.</summary>
+        public void Answer(string button)
+        {
+            answers.Enqueue(form =>
+            {
+                Messages.Enqueue((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                Button[] buttons = (Button[])form.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                buttons.First(b => b != null && b.Text == button).PerformClick();
+            });
+        }
+
+        /// <summary>Answers the next dialog, a save dialog, by typing path and clicking Save.</summary>
+        public void SaveAs(string path)
+        {
+            answers.Enqueue(form =>
+            {
+                object dialog = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                ((ComboBox)field("fileNameComboBox")).Text = path;
+                ((Button)field("openSaveButton")).PerformClick();
+            });
+        }
+
+        /// <summary>Waits until every queued answer was given.</summary>
+        public void WaitForAnswers()
+        {
+            Pump(() => answers.IsEmpty);
+        }
+
+        private void WatchDialogs()
+        {
+            while (!disposed)
+            {
+                Thread.Sleep(50);
+                Action<Form> answer;
+                Form dialog = null;
+                try
+                {
+                    dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is Form_Main) && f.Visible && f.IsHandleCreated);
+                }
+                catch (InvalidOperationException)
+                {
+                }
+                if (dialog != null && answers.TryPeek(out answer))
+                {
+                    Thread.Sleep(200);
+                    answers.TryDequeue(out answer);
+                    dialog.Invoke(answer, dialog);
+                    for (int i = 0; i < 200 && !dialog.IsDisposed && dialog.Visible; i++)
+                    {
+                        Thread.Sleep(50);
+                    }
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            disposed = true;
+            Get<System.Windows.Forms.Timer>("timer").Stop();
+            if (!Form.IsDisposed)
+            {
+                Form.Close();
+                Form.Dispose();
+            }
+            watcher.Join();
+        }
+    }
+}
