@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Reflection;
@@ -27,6 +28,7 @@ namespace ItemSaleAnalysis.Tests
         private readonly ConcurrentQueue<Action<Form>> answers = new ConcurrentQueue<Action<Form>>();
         private readonly Thread watcher;
         private volatile bool disposed;
+        private Exception answerFailure;
 
         static App()
         {
@@ -121,6 +123,19 @@ namespace ItemSaleAnalysis.Tests
             Get<RadButton>(button).PerformClick();
         }
 
+        /// <summary>What a double click on a status label raises.</summary>
+        public void DoubleClick(string label)
+        {
+            typeof(ToolStripItem).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<RadLabelElement>(label), new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>The rows of a grid as text, cell by cell.</summary>
+        public string[][] Rows(string grid)
+        {
+            return Get<RadGridView>(grid).Rows.Cast<DataGridViewRow>()
+                .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToArray();
+        }
+
         public string State
         {
             get { return Get<RadLabelElement>("lbl_State").Text; }
@@ -134,8 +149,18 @@ namespace ItemSaleAnalysis.Tests
         /// <summary>Analyses the item at url as a user does: the address, 开始分析, then waits.</summary>
         public void Analyse(string url)
         {
+            StartAnalysis(url);
+            WaitForAnalysis();
+        }
+
+        public void StartAnalysis(string url)
+        {
             Get<RadTextBox>("txt_ItemUrl").Text = url;
             Click("btn_Start");
+        }
+
+        public void WaitForAnalysis()
+        {
             Pump(() => State == Done && Get<RadButton>("btn_Start").Text == "开始分析");
         }
 
@@ -162,35 +187,46 @@ namespace ItemSaleAnalysis.Tests
             });
         }
 
-        /// <summary>Waits until every queued answer was given.</summary>
+        /// <summary>Waits until every queued answer was given and its dialog closed.</summary>
         public void WaitForAnswers()
         {
-            Pump(() => answers.IsEmpty);
+            Pump(() => answerFailure != null || answers.IsEmpty && Application.OpenForms.Cast<Form>().All(f => f is Form_Main));
+            if (answerFailure != null)
+            {
+                throw new InvalidOperationException("A dialog could not be answered.", answerFailure);
+            }
         }
 
         private void WatchDialogs()
         {
+            HashSet<Form> answered = new HashSet<Form>();
             while (!disposed)
             {
                 Thread.Sleep(50);
-                Action<Form> answer;
                 Form dialog = null;
                 try
                 {
-                    dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is Form_Main) && f.Visible && f.IsHandleCreated);
+                    dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => !(f is Form_Main) && !answered.Contains(f) && f.Visible && f.IsHandleCreated);
                 }
                 catch (InvalidOperationException)
                 {
                 }
-                if (dialog != null && answers.TryPeek(out answer))
+                Action<Form> answer;
+                if (dialog != null && answers.TryDequeue(out answer))
                 {
+                    answered.Add(dialog);
                     Thread.Sleep(200);
-                    answers.TryDequeue(out answer);
-                    dialog.Invoke(answer, dialog);
-                    for (int i = 0; i < 200 && !dialog.IsDisposed && dialog.Visible; i++)
+                    dialog.BeginInvoke(new Action(() =>
                     {
-                        Thread.Sleep(50);
-                    }
+                        try
+                        {
+                            answer(dialog);
+                        }
+                        catch (Exception e)
+                        {
+                            answerFailure = e;
+                        }
+                    }));
                 }
             }
         }
@@ -199,6 +235,11 @@ namespace ItemSaleAnalysis.Tests
         {
             disposed = true;
             Get<System.Windows.Forms.Timer>("timer").Stop();
+            // A worker left paused by a failed test would hold what the next test needs.
+            foreach (Thread worker in Workers.Where(w => w != null && (w.ThreadState & (ThreadState.Suspended | ThreadState.SuspendRequested)) != 0))
+            {
+                worker.Resume();
+            }
             if (!Form.IsDisposed)
             {
                 Form.Close();

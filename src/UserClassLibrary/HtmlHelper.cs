@@ -1,6 +1,7 @@
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Threading;
 
 namespace UserClassLibrary
 {
@@ -18,10 +19,19 @@ namespace UserClassLibrary
             {
                 request.Headers[HttpRequestHeader.Cookie] = cookie;
             }
-            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
-            using (StreamReader reader = new StreamReader(response.GetResponseStream(), encoding))
+            try
             {
-                return reader.ReadToEnd();
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream(), encoding))
+                {
+                    return reader.ReadToEnd();
+                }
+            }
+            catch (WebException e) when (e.InnerException is ThreadAbortException)
+            {
+                // Closing the window aborts the workers. Mono reports an abort during a request
+                // as a WebException; rethrown as the abort it is, it ends the thread quietly.
+                throw e.InnerException;
             }
         }
     }

@@ -24,6 +24,7 @@ namespace StandInServer
         private readonly Dictionary<string, ShopItem> items;
         private readonly HashSet<string> dealCodeArmed = new HashSet<string>();
         private int recordPagesServed;
+        private int versionChecks;
 
         public Server(int port, string folder)
         {
@@ -39,6 +40,12 @@ namespace StandInServer
         public int RecordPagesServed
         {
             get { return recordPagesServed; }
+        }
+
+        /// <summary>How many version checks the update service answered so far.</summary>
+        public int VersionChecks
+        {
+            get { return versionChecks; }
         }
 
         public void Start()
@@ -110,12 +117,16 @@ namespace StandInServer
                     byte[] bytes = Encoding.UTF8.GetBytes(reply ?? "<html><body>Not found</body></html>");
                     string status = reply == null ? "404 Not Found" : "200 OK";
                     byte[] header = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Type: " + contentType +
-                        "\r\nContent-Length: " + bytes.Length + "\r\nConnection: close\r\n\r\n");
+                        "\r\nContent-Length: " + bytes.Length + "\r\nConnection: close\r\nProxy-Connection: close\r\n\r\n");
                     stream.Write(header, 0, header.Length);
                     stream.Write(bytes, 0, bytes.Length);
                 }
                 catch (IOException)
                 {
+                }
+                catch (Exception e)
+                {
+                    Console.Error.WriteLine("Stand-in server: " + e);
                 }
             }
         }
@@ -143,6 +154,7 @@ namespace StandInServer
             if (path.EndsWith("UpDate.asmx"))
             {
                 contentType = "text/xml; charset=utf-8";
+                Interlocked.Increment(ref versionChecks);
                 return VersionReply(body);
             }
             if (path == "/item.htm" && items.TryGetValue(query["id"] ?? "", out item) && item.Host == uri.Host)

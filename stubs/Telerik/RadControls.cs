@@ -1,6 +1,7 @@
 // Stand-in for Telerik UI for WinForms (no registry serves it): the form, labels, buttons, text
 // boxes, group boxes, status strip and page view that ItemSaleAnalysis uses, built on
 // System.Windows.Forms with only the members the program calls.
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -60,12 +61,31 @@ namespace Telerik.WinControls.UI
     {
         private readonly RadElement rootElement = new RadElement();
 
+        private bool showingMinimized;
+
         public new AutoScaleMode AutoScaleMode { get; set; }
 
         public RadElement RootElement { get { return rootElement; } }
         public string ThemeName { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
+
+        // Mono raises Resize when a minimised form is shown again, its size unchanged; Windows
+        // does not, and a Resize while minimised is where the program hides the form.
+        protected override void SetVisibleCore(bool value)
+        {
+            showingMinimized = value && WindowState == FormWindowState.Minimized;
+            base.SetVisibleCore(value);
+            showingMinimized = false;
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            if (!showingMinimized)
+            {
+                base.OnResize(e);
+            }
+        }
     }
 
     public class RadLabel : Label, ISupportInitialize
