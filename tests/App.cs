@@ -159,6 +159,15 @@ namespace ItemSaleAnalysis.Tests
             Click("btn_Start");
         }
 
+        /// <summary>Starts analysing url, each record page taking delay ms, until a page was read.</summary>
+        public void StartSlowAnalysis(string url, int delay)
+        {
+            Server.RecordPageDelay = delay;
+            int before = Server.RecordPagesServed;
+            StartAnalysis(url);
+            Pump(() => Server.RecordPagesServed > before);
+        }
+
         public void WaitForAnalysis()
         {
             Pump(() => State == Done && Get<RadButton>("btn_Start").Text == "开始分析");
@@ -234,6 +243,7 @@ namespace ItemSaleAnalysis.Tests
         public void Dispose()
         {
             disposed = true;
+            Server.RecordPageDelay = 0;
             Get<System.Windows.Forms.Timer>("timer").Stop();
             // A worker left paused by a failed test would hold what the next test needs.
             foreach (Thread worker in Workers.Where(w => w != null && (w.ThreadState & (ThreadState.Suspended | ThreadState.SuspendRequested)) != 0))

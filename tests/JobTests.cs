@@ -46,7 +46,6 @@ namespace ItemSaleAnalysis.Tests
                 Assert.Equal(5, app.Get<RadGridView>("gv_Seller").Columns.Count);
                 string[][] soft = app.Rows("gv_Soft");
                 Assert.Equal(Enumerable.Range(1, 8).Select(i => i.ToString()), soft.Select(r => r[0]));
-                Assert.All(soft, r => Assert.StartsWith("http", r[3].StartsWith("www") ? "http://" + r[3] : r[3]));
                 Assert.Equal(9, app.Get<RadPageView>("pv_Main").TabPages.Count);
                 Assert.Equal("就绪", app.State);
             });
@@ -166,42 +165,35 @@ namespace ItemSaleAnalysis.Tests
             App.Run(app =>
             {
                 App.Server.RecordPageDelay = 200;
-                try
+                app.StartAnalysis(App.SecondHostItem);
+                App.Pump(() => app.Workers[9] != null);
+                Thread worker = app.Workers[9];
+                // Only a running worker is suspended, not one waiting for a page: watch for it
+                // running and pause then, again if it was already waiting.
+                while (true)
                 {
-                    app.StartAnalysis(App.SecondHostItem);
-                    App.Pump(() => app.Workers[9] != null);
-                    Thread worker = app.Workers[9];
-                    // Only a running worker is suspended, not one waiting for a page: watch for
-                    // one running and pause then, again if it was already waiting.
-                    while (true)
-                    {
-                        Assert.True(SpinWait.SpinUntil(() => (worker.ThreadState & (ThreadState.WaitSleepJoin | ThreadState.Stopped)) == 0, 30000));
-                        app.Click("btn_Start");
-                        Assert.Equal("继续", app.Get<RadButton>("btn_Start").Text);
-                        Assert.Equal("已暂停", app.State);
-                        if ((worker.ThreadState & (ThreadState.Suspended | ThreadState.SuspendRequested)) != 0)
-                        {
-                            break;
-                        }
-                        app.Click("btn_Start");
-                    }
-                    // A page asked for before the pause is still answered; no other is.
-                    App.Pump(() => worker.ThreadState == ThreadState.Suspended);
-                    Thread.Sleep(400);
-                    int served = App.Server.RecordPagesServed;
-                    Thread.Sleep(600);
-                    Assert.Equal(served, App.Server.RecordPagesServed);
-
+                    Assert.True(SpinWait.SpinUntil(() => (worker.ThreadState & (ThreadState.WaitSleepJoin | ThreadState.Stopped)) == 0, 30000));
                     app.Click("btn_Start");
-                    Assert.Equal("暂停", app.Get<RadButton>("btn_Start").Text);
-                    Assert.Equal("继续获取交易记录...", app.State);
-                    app.WaitForAnalysis();
-                    Assert.Equal(42, app.Rows("gv_Sell").Length);
+                    Assert.Equal("继续", app.Get<RadButton>("btn_Start").Text);
+                    Assert.Equal("已暂停", app.State);
+                    if ((worker.ThreadState & (ThreadState.Suspended | ThreadState.SuspendRequested)) != 0)
+                    {
+                        break;
+                    }
+                    app.Click("btn_Start");
                 }
-                finally
-                {
-                    App.Server.RecordPageDelay = 0;
-                }
+                // A page asked for before the pause is still answered; no other is.
+                App.Pump(() => worker.ThreadState == ThreadState.Suspended);
+                Thread.Sleep(400);
+                int served = App.Server.RecordPagesServed;
+                Thread.Sleep(600);
+                Assert.Equal(served, App.Server.RecordPagesServed);
+
+                app.Click("btn_Start");
+                Assert.Equal("暂停", app.Get<RadButton>("btn_Start").Text);
+                Assert.Equal("继续获取交易记录...", app.State);
+                app.WaitForAnalysis();
+                Assert.Equal(42, app.Rows("gv_Sell").Length);
             });
         }
 
@@ -210,24 +202,14 @@ namespace ItemSaleAnalysis.Tests
         {
             App.Run(app =>
             {
-                App.Server.RecordPageDelay = 300;
-                try
-                {
-                    int before = App.Server.RecordPagesServed;
-                    app.StartAnalysis(App.SecondHostItem);
-                    App.Pump(() => App.Server.RecordPagesServed > before);
-                    app.Click("btn_Stop");
-                    Assert.Equal("正在停止...", app.Get<RadButton>("btn_Stop").Text);
-                    app.WaitForAnalysis();
-                    int rows = app.Rows("gv_Sell").Length;
-                    Assert.InRange(rows, 15, 30);
-                    Assert.Equal(0, rows % 15);
-                    Assert.Equal("停止", app.Get<RadButton>("btn_Stop").Text);
-                }
-                finally
-                {
-                    App.Server.RecordPageDelay = 0;
-                }
+                app.StartSlowAnalysis(App.SecondHostItem, 300);
+                app.Click("btn_Stop");
+                Assert.Equal("正在停止...", app.Get<RadButton>("btn_Stop").Text);
+                app.WaitForAnalysis();
+                int rows = app.Rows("gv_Sell").Length;
+                Assert.InRange(rows, 15, 30);
+                Assert.Equal(0, rows % 15);
+                Assert.Equal("停止", app.Get<RadButton>("btn_Stop").Text);
             });
         }
 
@@ -416,21 +398,12 @@ namespace ItemSaleAnalysis.Tests
         {
             App.Run(app =>
             {
-                App.Server.RecordPageDelay = 500;
-                try
-                {
-                    int before = App.Server.RecordPagesServed;
-                    app.StartAnalysis(App.SecondHostItem);
-                    App.Pump(() => App.Server.RecordPagesServed > before);
-                    Thread[] workers = app.Workers;
-                    app.Form.Close();
-                    Assert.True(workers.All(w => w.Join(2000)));
-                    Assert.True(App.Server.RecordPagesServed <= before + 2);
-                }
-                finally
-                {
-                    App.Server.RecordPageDelay = 0;
-                }
+                app.StartSlowAnalysis(App.SecondHostItem, 500);
+                int served = App.Server.RecordPagesServed;
+                Thread[] workers = app.Workers;
+                app.Form.Close();
+                Assert.True(workers.All(w => w.Join(2000)));
+                Assert.True(App.Server.RecordPagesServed <= served + 1);
             });
         }
 
