@@ -55,11 +55,6 @@ namespace StandInServer
             thread.Start();
         }
 
-        public void Stop()
-        {
-            listener.Stop();
-        }
-
         private void Accept()
         {
             while (true)
@@ -70,10 +65,6 @@ namespace StandInServer
                     client = listener.AcceptTcpClient();
                 }
                 catch (SocketException)
-                {
-                    return;
-                }
-                catch (ObjectDisposedException)
                 {
                     return;
                 }
