@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
@@ -16,8 +17,9 @@ namespace ItemSaleAnalysis.Tests
     /// <summary>One test a job of the program, through its window as Program.Main opens it.</summary>
     public class JobTests
     {
-        private static readonly ShopItem FirstItem = ShopData.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "shopdata.txt"))["1001"];
-        private static readonly ShopItem SecondItem = ShopData.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "shopdata.txt"))["2002"];
+        private static readonly Dictionary<string, ShopItem> Items = ShopData.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "shopdata.txt"));
+        private static readonly ShopItem FirstItem = Items["1001"];
+        private static readonly ShopItem SecondItem = Items["2002"];
 
         private static int Sum(string[][] rows, int column)
         {
