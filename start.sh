@@ -1,10 +1,11 @@
 #!/usr/bin/env bash
 # Builds, starts the stand-in server of stubs/ and then the program, on this display or, without
-# one, under xvfb-run. Needs mono-complete (and xvfb for xvfb-run) from Debian.
+# one, under xvfb-run; an optional first argument delays each record page that many ms. Needs
+# mono-complete (and xvfb for xvfb-run) from Debian.
 set -eu
 cd "$(dirname "$0")"
 dotnet build ItemSaleAnalysis.slnx -nologo -v q
-mono stubs/StandInServer/bin/Debug/net48/StandInServer.exe 8765 &
+mono stubs/StandInServer/bin/Debug/net48/StandInServer.exe 8765 ${1:-} &
 server=$!
 trap 'kill $server' EXIT
 sleep 1

@@ -93,7 +93,7 @@ namespace ItemSaleAnalysis
                         {
                             num += ConvertHelper.GetInteger(table.Rows[i]["Sell_Num"]);
                         }
-                        this.InsertIntoTrend_Data(time.ToString("yyyy-MM"), num, 1);
+                        this.InsertIntoTrend_Data(time.ToString("yyyy-MM-dd"), num, 1);
                     }
                     else
                     {
@@ -146,7 +146,7 @@ namespace ItemSaleAnalysis
                         {
                             num5 += ConvertHelper.GetInteger(table.Rows[k]["Sell_Num"]);
                         }
-                        this.InsertIntoTrend_Data(time.ToString("yyyy-") + ConvertHelper.GetString(this.GetWeekOfYear(time)), num5, 2);
+                        this.InsertIntoTrend_Data(time.ToString("yyyy-") + this.GetWeekOfYear(time).ToString("00"), num5, 2);
                     }
                     else
                     {

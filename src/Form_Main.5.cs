@@ -271,10 +271,12 @@ namespace ItemSaleAnalysis
         /// <returns></returns>
         private string GetItemId(string url)
         {
-            // The url must contain '?', or indexing [1] throws. Only the text between the first
-            // and second '?' is searched. Each parameter checked before a match must contain '='.
+            // A url without '?' gives "", as one without an id does. Only the text between the
+            // first and second '?' is searched. Each parameter checked before a match must
+            // contain '='.
             string iid = "";
             string url1 = url;
+            if (url1.IndexOf('?') < 0) return iid;
             string itemid = url1.Split(new[] { '?' })[1];
             string[] itemids = itemid.Split(new[] { '&' });
             for (int i = 0; i < itemids.Length; i++)

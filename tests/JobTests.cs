@@ -147,7 +147,7 @@ namespace ItemSaleAnalysis.Tests
         {
             App.Run(app =>
             {
-                string[] addresses = { "", "http://shop.example.com/item.htm?id=1001", "http://item.taobao.com/item.htm?spm=a1z10" };
+                string[] addresses = { "", "http://shop.example.com/item.htm?id=1001", "http://item.taobao.com/item.htm?spm=a1z10", "http://item.taobao.com/item.htm" };
                 foreach (string address in addresses)
                 {
                     app.Answer("OK");
@@ -156,7 +156,7 @@ namespace ItemSaleAnalysis.Tests
                     app.WaitForAnswers();
                     Assert.Equal("开始分析", app.Get<RadButton>("btn_Start").Text);
                 }
-                Assert.Equal(new[] { "输入宝贝详情页链接", "输入的宝贝链接错误，链接可以在宝贝详情页地址栏复制", "输入的宝贝链接错误，链接可以在宝贝详情页地址栏复制" }, app.Messages);
+                Assert.Equal(new[] { "输入宝贝详情页链接" }.Concat(Enumerable.Repeat("输入的宝贝链接错误，链接可以在宝贝详情页地址栏复制", 3)), app.Messages);
                 Assert.Equal("就绪", app.State);
             });
         }
@@ -166,29 +166,14 @@ namespace ItemSaleAnalysis.Tests
         {
             App.Run(app =>
             {
-                App.Server.RecordPageDelay = 200;
-                app.StartAnalysis(App.SecondHostItem);
-                App.Pump(() => app.Workers[9] != null);
-                Thread worker = app.Workers[9];
-                // Only a running worker is suspended, not one waiting for a page: watch for it
-                // running and pause then, again if it was already waiting.
-                while (true)
-                {
-                    Assert.True(SpinWait.SpinUntil(() => (worker.ThreadState & (ThreadState.WaitSleepJoin | ThreadState.Stopped)) == 0, 30000));
-                    app.Click("btn_Start");
-                    Assert.Equal("继续", app.Get<RadButton>("btn_Start").Text);
-                    Assert.Equal("已暂停", app.State);
-                    if ((worker.ThreadState & (ThreadState.Suspended | ThreadState.SuspendRequested)) != 0)
-                    {
-                        break;
-                    }
-                    app.Click("btn_Start");
-                }
+                app.StartSlowAnalysis(App.SecondHostItem, 300);
+                app.Click("btn_Start");
+                Assert.Equal("继续", app.Get<RadButton>("btn_Start").Text);
+                Assert.Equal("已暂停", app.State);
                 // A page asked for before the pause is still answered; no other is.
-                App.Pump(() => worker.ThreadState == ThreadState.Suspended);
-                Thread.Sleep(400);
+                App.Pump(() => app.Workers.All(w => (w.ThreadState & ThreadState.SuspendRequested) == 0));
                 int served = App.Server.RecordPagesServed;
-                Thread.Sleep(600);
+                Thread.Sleep(1000);
                 Assert.Equal(served, App.Server.RecordPagesServed);
 
                 app.Click("btn_Start");
@@ -239,6 +224,20 @@ namespace ItemSaleAnalysis.Tests
                 app.Click("btn_DayChange");
                 Assert.Equal(68, app.Rows("gv_SellChange").Length);
                 Assert.Single(chart.Series);
+            });
+        }
+
+        [Fact]
+        public void Trend_OfSalesOnOneDayIsByDay()
+        {
+            App.Run(app =>
+            {
+                app.Click("btn_Clear");
+                Query("Insert Into Sell_Log (Seller, Sell_Num, Sell_Time) Values ('a', 3, '2026-09-01 10:00:00')");
+                app.Call("DealChartData");
+                app.Call("ChartBindData", 1);
+                Assert.Equal(new[] { new[] { "1", "2026-09-01", "3" } }, app.Rows("gv_SellChange"));
+                Assert.Equal("09-01", ((List<LineAreaSeriesData>)app.Get<RadChartView>("cv_SellChange").Series[0].DataSource).Single().Time);
             });
         }
 

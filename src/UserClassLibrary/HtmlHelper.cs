@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
@@ -8,29 +10,43 @@ namespace UserClassLibrary
     public static class HtmlHelper
     {
         /// <summary>
-        /// Fetches url with GET through the default proxy and returns the body decoded with
-        /// encoding. A non-empty cookie is sent as the Cookie header. A failed request throws.
+        /// Fetches url with an HTTP/1.0 GET of its own over a TcpClient, through the proxy that
+        /// the default proxy names for it or else straight to its host, and returns the body
+        /// decoded with encoding. A non-empty cookie is sent as the Cookie header. The worker
+        /// reads the answer in a blocking socket call, so while it waits for a page it is Running
+        /// and a pause suspends it. A failed request, or an answer other than 2xx, throws.
         /// </summary>
         public static string GetHtml_Get(string url, string cookie, Encoding encoding)
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-            request.Method = "GET";
-            if (!string.IsNullOrEmpty(cookie))
-            {
-                request.Headers[HttpRequestHeader.Cookie] = cookie;
-            }
+            Uri uri = new Uri(url);
+            Uri proxy = WebRequest.DefaultWebProxy == null ? uri : WebRequest.DefaultWebProxy.GetProxy(uri);
+            bool direct = proxy == null || proxy == uri;
+            string request = "GET " + (direct ? uri.PathAndQuery : uri.AbsoluteUri) + " HTTP/1.0\r\nHost: " + uri.Authority + "\r\n" +
+                (string.IsNullOrEmpty(cookie) ? "" : "Cookie: " + cookie + "\r\n") + "\r\n";
             try
             {
-                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
-                using (StreamReader reader = new StreamReader(response.GetResponseStream(), encoding))
+                using (TcpClient client = direct ? new TcpClient(uri.Host, uri.Port) : new TcpClient(proxy.Host, proxy.Port))
+                using (NetworkStream stream = client.GetStream())
+                using (MemoryStream answer = new MemoryStream())
                 {
-                    return reader.ReadToEnd();
+                    byte[] bytes = Encoding.ASCII.GetBytes(request);
+                    stream.Write(bytes, 0, bytes.Length);
+                    stream.CopyTo(answer);
+                    bytes = answer.ToArray();
+                    string head = Encoding.ASCII.GetString(bytes);
+                    int end = head.IndexOf("\r\n\r\n");
+                    string status = head.Substring(0, Math.Max(head.IndexOf("\r\n"), 0));
+                    if (end < 0 || status.Split(' ').Length < 2 || !status.Split(' ')[1].StartsWith("2"))
+                    {
+                        throw new WebException("The server answered " + status);
+                    }
+                    return encoding.GetString(bytes, end + 4, bytes.Length - end - 4);
                 }
             }
-            catch (WebException e) when (e.InnerException is ThreadAbortException)
+            catch (IOException e) when (e.InnerException is ThreadAbortException)
             {
-                // Closing the window aborts the workers. Mono reports an abort during a request
-                // as a WebException; rethrown as the abort it is, it ends the thread quietly.
+                // Closing the window aborts the workers. Mono reports an abort during the read
+                // as an IOException; rethrown as the abort it is, it ends the thread quietly.
                 throw e.InnerException;
             }
         }
