@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Web.Services;
 using System.Web.Services.Description;
 using System.Web.Services.Protocols;
@@ -28,51 +27,10 @@ namespace ItemSaleAnalysis.GoToServer
         }
     }
 
-    public class VerUpdateCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        private readonly object[] results;
+    // The event arguments that the delegates of HelloWorld.cs name; no event here raises them.
+    public class VerUpdateCompletedEventArgs : EventArgs { }
 
-        internal VerUpdateCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
-            : base(exception, cancelled, userState)
-        {
-            this.results = results;
-        }
+    public class HelloWorldCompletedEventArgs : EventArgs { }
 
-        public string Result
-        {
-            get { this.RaiseExceptionIfNecessary(); return (string)this.results[0]; }
-        }
-    }
-
-    public class HelloWorldCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        private readonly object[] results;
-
-        internal HelloWorldCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
-            : base(exception, cancelled, userState)
-        {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get { this.RaiseExceptionIfNecessary(); return (string)this.results[0]; }
-        }
-    }
-
-    public class GetVerNumerCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        private readonly object[] results;
-
-        internal GetVerNumerCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
-            : base(exception, cancelled, userState)
-        {
-            this.results = results;
-        }
-
-        public string Result
-        {
-            get { this.RaiseExceptionIfNecessary(); return (string)this.results[0]; }
-        }
-    }
+    public class GetVerNumerCompletedEventArgs : EventArgs { }
 }

@@ -33,12 +33,12 @@ namespace UserClassLibrary
                     stream.Write(bytes, 0, bytes.Length);
                     stream.CopyTo(answer);
                     bytes = answer.ToArray();
-                    string head = Encoding.ASCII.GetString(bytes);
-                    int end = head.IndexOf("\r\n\r\n");
-                    string status = head.Substring(0, Math.Max(head.IndexOf("\r\n"), 0));
-                    if (end < 0 || status.Split(' ').Length < 2 || !status.Split(' ')[1].StartsWith("2"))
+                    string text = Encoding.ASCII.GetString(bytes);
+                    int end = text.IndexOf("\r\n\r\n");
+                    string[] status = text.Substring(0, Math.Max(end, 0)).Split(' ');
+                    if (end < 0 || status.Length < 2 || !status[1].StartsWith("2"))
                     {
-                        throw new WebException("The server answered " + status);
+                        throw new WebException("No 2xx answer for " + url);
                     }
                     return encoding.GetString(bytes, end + 4, bytes.Length - end - 4);
                 }
