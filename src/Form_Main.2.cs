@@ -201,7 +201,7 @@ namespace ItemSaleAnalysis
             gv_Soft.CellDoubleClick += new GridViewCellEventHandler(gv_Soft_CellDoubleClick);
 
             // Pictures are read from the img folder beside the executable. A missing file leaves
-            // the cell without a new picture, and the row still shows its text and link.
+            // the cell without a picture, and the row still shows its text and link.
             string imagePath = Application.StartupPath + "/img/";
             System.Drawing.Bitmap img = null;
             // The 132 height matches the 132-pixel width of the image column, so each picture cell
@@ -221,7 +221,7 @@ namespace ItemSaleAnalysis
             gv_Soft.Rows[1].Cells[0].Value = 2;
             gv_Soft.Rows[1].Cells[2].Value = "远航人气宝贝分析师，远航全网首家推出，分析和直击一个爆款宝贝的成长过程数据，来参考和学习别人打造爆款的经验！";
             gv_Soft.Rows[1].Cells[3].Value = "www.sellertools.example";
-            if (File.Exists(imagePath + "人气宝贝分析师大.png")) img = new Bitmap(imagePath + "人气宝贝分析师大.png");
+            img = File.Exists(imagePath + "人气宝贝分析师大.png") ? new Bitmap(imagePath + "人气宝贝分析师大.png") : null;
             if (img != null)
             {
                 gv_Soft.Rows[1].Cells[1].Value = img;
@@ -231,7 +231,7 @@ namespace ItemSaleAnalysis
             gv_Soft.Rows[2].Cells[0].Value = 3;
             gv_Soft.Rows[2].Cells[2].Value = "远航直通车逐词工具，非常全面的直通车关键词挖掘和筛选关键词软件，软件很有效率，一键轻松搞定800关键词！";
             gv_Soft.Rows[2].Cells[3].Value = "http://www.sellertools.example/guanjianci.htm";
-            if (File.Exists(imagePath + "逐词大.png")) img = new Bitmap(imagePath + "逐词大.png");
+            img = File.Exists(imagePath + "逐词大.png") ? new Bitmap(imagePath + "逐词大.png") : null;
             if (img != null)
             {
                 gv_Soft.Rows[2].Cells[1].Value = img;
@@ -241,7 +241,7 @@ namespace ItemSaleAnalysis
             gv_Soft.Rows[3].Cells[0].Value = 4;
             gv_Soft.Rows[3].Cells[2].Value = "远航淘宝SEO军刀，软件遵循了远航淘宝SEO的理念，很迅速的筛选出宝贝对应的合适的关键词进行标题SEO优化，带来的流量增加效果很明显！";
             gv_Soft.Rows[3].Cells[3].Value = "www.sellertools.example";
-            if (File.Exists(imagePath + "军刀大.png")) img = new Bitmap(imagePath + "军刀大.png");
+            img = File.Exists(imagePath + "军刀大.png") ? new Bitmap(imagePath + "军刀大.png") : null;
             if (img != null)
             {
                 gv_Soft.Rows[3].Cells[1].Value = img;
@@ -251,7 +251,7 @@ namespace ItemSaleAnalysis
             gv_Soft.Rows[4].Cells[0].Value = 5;
             gv_Soft.Rows[4].Cells[2].Value = "远航卖家工具箱，提供淘宝买家信誉查询+独家DSR计算+关键词挖掘组合筛选，淘宝防降权、淘宝小号查询，是卖家日常使用必备软件！";
             gv_Soft.Rows[4].Cells[3].Value = "www.sellertools.example";
-            if (File.Exists(imagePath + "工具箱大.png")) img = new Bitmap(imagePath + "工具箱大.png");
+            img = File.Exists(imagePath + "工具箱大.png") ? new Bitmap(imagePath + "工具箱大.png") : null;
             if (img != null)
             {
                 gv_Soft.Rows[4].Cells[1].Value = img;
@@ -261,7 +261,7 @@ namespace ItemSaleAnalysis
             gv_Soft.Rows[5].Cells[0].Value = 6;
             gv_Soft.Rows[5].Cells[2].Value = "远航直通车助手，帮助卖家快速的对直通车进行设置和优化排名锁定，对直通车关键词转化成本分析等，直通车优化和省钱必备软件！";
             gv_Soft.Rows[5].Cells[3].Value = "http://www.sellertools.example/zhitongche.htm";
-            if (File.Exists(imagePath + "直通车助手大.png")) img = new Bitmap(imagePath + "直通车助手大.png");
+            img = File.Exists(imagePath + "直通车助手大.png") ? new Bitmap(imagePath + "直通车助手大.png") : null;
             if (img != null)
             {
                 gv_Soft.Rows[5].Cells[1].Value = img;
@@ -271,7 +271,7 @@ namespace ItemSaleAnalysis
             gv_Soft.Rows[6].Cells[0].Value = 7;
             gv_Soft.Rows[6].Cells[2].Value = "远航黄金关键词软件，远航全网首家推出，早期的淘宝SEO软件，主要是VIP内部使用，根据远航的算法来筛选最黄金的关键词来优化标题带来流量！";
             gv_Soft.Rows[6].Cells[3].Value = "http://www.sellertools.example/huangjin.htm";
-            if (File.Exists(imagePath + "黄金关键词大.png")) img = new Bitmap(imagePath + "黄金关键词大.png");
+            img = File.Exists(imagePath + "黄金关键词大.png") ? new Bitmap(imagePath + "黄金关键词大.png") : null;
             if (img != null)
             {
                 gv_Soft.Rows[6].Cells[1].Value = img;
@@ -281,7 +281,7 @@ namespace ItemSaleAnalysis
             gv_Soft.Rows[7].Cells[0].Value = 8;
             gv_Soft.Rows[7].Cells[2].Value = "远航人气排名监控软件，远航全网首家推出，全面挖掘出宝贝所有的关键词人气排名，并进行监控跟踪变动和数据分析，打造爆款必备软件！";
             gv_Soft.Rows[7].Cells[3].Value = "http://www.sellertools.example/renqi.htm";
-            if (File.Exists(imagePath + "人气排名监控大.png")) img = new Bitmap(imagePath + "人气排名监控大.png");
+            img = File.Exists(imagePath + "人气排名监控大.png") ? new Bitmap(imagePath + "人气排名监控大.png") : null;
             if (img != null)
             {
                 gv_Soft.Rows[7].Cells[1].Value = img;

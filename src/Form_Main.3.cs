@@ -220,6 +220,10 @@ namespace ItemSaleAnalysis
             if (html == "")
             {
                 MessageBox.Show("未能获取到宝贝数据，请重试", "提示");
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new DelegateReset(Reset));
+                }
                 return;
             }
             HtmlDocument doc = new HtmlDocument();
@@ -227,7 +231,7 @@ namespace ItemSaleAnalysis
             HtmlNode doc_node = doc.DocumentNode;
 
             // All of these fields share one catch, so a failure part way leaves the later fields
-            // unset for this run.
+            // unset for this run. Without the sale-record address the run ends as above.
             try
             {
                 string userId_flag = "userid=";
@@ -270,7 +274,18 @@ namespace ItemSaleAnalysis
                     this.Invoke(new DelegateSetLabelText(SetLabelText), new object[] { lbl_Price, PubData.Item.Item_Price });
                 }
             }
-            catch { }
+            catch
+            {
+                if (PubData.Item.Item_PageUrl == "")
+                {
+                    MessageBox.Show("未能获取到宝贝数据，请重试", "提示");
+                    if (this.InvokeRequired)
+                    {
+                        this.Invoke(new DelegateReset(Reset));
+                    }
+                    return;
+                }
+            }
             #endregion
 
             #region 获取宝贝库存
@@ -423,9 +438,9 @@ namespace ItemSaleAnalysis
                     doc.LoadHtml(html);
                     HtmlNode doc_node = doc.DocumentNode;
                     HtmlNodeCollection trs = doc_node.SelectNodes("//tr");
-                    // The first tr is the header, so rows are read from index 1. A page with two
-                    // or fewer tr elements is treated as having no records.
-                    if (trs != null && trs.Count > 2)
+                    // The first tr is the header, so rows are read from index 1. A page with the
+                    // header alone is treated as having no records.
+                    if (trs != null && trs.Count > 1)
                     {
                         for (int i_tr = 1; i_tr < trs.Count; i_tr++)
                         {
@@ -469,9 +484,9 @@ namespace ItemSaleAnalysis
                                 r["Item_Title"] = PubData.Item.Item_Title;
                                 // Each p under the fifth cell is one option of the bought variant.
                                 // They are joined with ';' and the leading ';' is trimmed. A cell
-                                // with no p returns null from SelectNodes and throws.
+                                // with no p gives "".
                                 string cats = "";
-                                for (int i = 0; i < tds[4].SelectNodes("./div/p").Count; i++)
+                                for (int i = 0; tds[4].SelectNodes("./div/p") != null && i < tds[4].SelectNodes("./div/p").Count; i++)
                                 {
                                     cats = cats + ";" + tds[4].SelectNodes("./div/p")[i].InnerText;
                                 }
@@ -508,7 +523,7 @@ namespace ItemSaleAnalysis
 
                                 r["Item_Title"] = tds[4].SelectSingleNode("./div/span").Attributes["data-title"].Value.Trim();
                                 string cats = "";
-                                for (int i = 0; i < tds[4].SelectNodes("./div/p").Count; i++)
+                                for (int i = 0; tds[4].SelectNodes("./div/p") != null && i < tds[4].SelectNodes("./div/p").Count; i++)
                                 {
                                     cats = cats + ";" + tds[4].SelectNodes("./div/p")[i].InnerText;
                                 }
@@ -574,7 +589,7 @@ namespace ItemSaleAnalysis
                     doc.LoadHtml(html);
                     HtmlNode doc_node = doc.DocumentNode;
                     HtmlNodeCollection trs = doc_node.SelectNodes("//tr");
-                    if (trs != null && trs.Count > 2)
+                    if (trs != null && trs.Count > 1)
                     {
                         for (int i_tr = 1; i_tr < trs.Count; i_tr++)
                         {

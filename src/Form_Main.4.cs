@@ -106,13 +106,11 @@ namespace ItemSaleAnalysis
                                 // they are written in a single transaction and one round trip, not
                                 // one commit per day.
                                 string str2 = "begin;";
-                                // The loop runs while time3 < time2. Because time3 is at midnight
-                                // and time2 keeps its clock time, the last day is still covered
-                                // when its latest sale is after midnight. Example: a first sale on
-                                // 03-01 10:00 and a last sale on 03-03 15:20 give days 03-01,
-                                // 03-02 and 03-03. A last sale at exactly 00:00 would leave its
-                                // day out.
-                                for (DateTime time3 = time; time3 < time2; time3 = time3.AddDays(1.0))
+                                // The loop runs while time3 <= time2. Because time3 is at midnight
+                                // and time2 keeps its clock time, the last day is covered whatever
+                                // the time of its latest sale. Example: a first sale on 03-01 10:00
+                                // and a last sale on 03-03 15:20 give days 03-01, 03-02 and 03-03.
+                                for (DateTime time3 = time; time3 <= time2; time3 = time3.AddDays(1.0))
                                 {
                                     int num3 = 0;
                                     // Sell_Time is compared after SQLite converts it to local
@@ -156,10 +154,9 @@ namespace ItemSaleAnalysis
                             using (SQLiteCommand cmd2 = new SQLiteCommand(sql, conn2))
                             {
                                 string str5 = "begin;";
-                                // The end bound is extended by seven days so that the week holding
-                                // the latest sale is still visited even when its start is less
-                                // than a week before time2.
-                                for (DateTime time4 = time; time4 < time2.AddDays(7.0); time4 = time4.AddDays(7.0))
+                                // The end bound is the Monday after the latest sale, so that the
+                                // week holding it is still visited and no later week is.
+                                for (DateTime time4 = time; time4 < time2.Date.AddDays(7 - ((int)time2.DayOfWeek + 6) % 7); time4 = time4.AddDays(7.0))
                                 {
                                     int num9 = 0;
                                     // Matches rows by year and by SQLite's %W week number, which
@@ -176,7 +173,7 @@ namespace ItemSaleAnalysis
                                             num9 += ConvertHelper.GetInteger(table5.Rows[m]["Sell_Num"]);
                                         }
                                     }
-                                    str5 = str5 + " Insert Into Trend_Data (Sell_Time,Sell_Num,Trend_Type ) Values ('" + time.ToString("yyyy-") + this.GetWeekOfYear(time4).ToString("00") + "'," + num9 + ",2 ); ";
+                                    str5 = str5 + " Insert Into Trend_Data (Sell_Time,Sell_Num,Trend_Type ) Values ('" + time4.ToString("yyyy-") + this.GetWeekOfYear(time4).ToString("00") + "'," + num9 + ",2 ); ";
                                 }
                                 str5 = str5 + "commit;";
                                 cmd2.CommandText = cmd2.CommandText = str5;
@@ -202,10 +199,11 @@ namespace ItemSaleAnalysis
                             conn3.Open();
                             using (SQLiteCommand cmd3 = new SQLiteCommand(sql, conn3))
                             {
-                                // Months are stepped with AddMonths up to one month past the
-                                // latest sale, so a partly covered final month is included. Each
-                                // month is written with its own ExecuteNonQuery, not in a batch.
-                                for (DateTime time5 = time; time5 < time2.AddMonths(1); time5 = time5.AddMonths(1))
+                                // Months are stepped with AddMonths from the first day of the
+                                // first sale's month up to the latest sale, so a partly covered
+                                // final month is included. Each month is written with its own
+                                // ExecuteNonQuery, not in a batch.
+                                for (DateTime time5 = time.AddDays(1 - time.Day); time5 <= time2; time5 = time5.AddMonths(1))
                                 {
                                     int num15 = 0;
                                     cmd3.CommandText = " Select Sell_Num From Sell_Log Where strftime ('%Y-%m',Sell_Time,'localtime')='" + time5.ToString("yyyy-MM") + "' ";
@@ -220,6 +218,7 @@ namespace ItemSaleAnalysis
                                         }
                                     }
                                     cmd3.CommandText = cmd3.CommandText = " Insert Into Trend_Data (Sell_Time,Sell_Num,Trend_Type ) Values (@Sell_Time,@Sell_Num,@Trend_Type ) ";
+                                    cmd3.Parameters.Clear();
                                     cmd3.Parameters.AddRange(new SQLiteParameter[] { new SQLiteParameter("@Sell_Time", time5.ToString("yyyy-MM")), new SQLiteParameter("@Sell_Num", num15), new SQLiteParameter("@Trend_Type", 3) });
                                     cmd3.ExecuteNonQuery();
                                 }

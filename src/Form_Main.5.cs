@@ -505,11 +505,16 @@ namespace ItemSaleAnalysis
         private void Form_Main_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The null checks cover threads that were never created. Only threads not yet Stopped
-            // are aborted.
+            // are aborted, a suspended one after it is resumed, as a suspended thread cannot be
+            // aborted.
             if (thread != null)
             {
                 if (thread.ThreadState != System.Threading.ThreadState.Stopped)
                 {
+                    if (thread.ThreadState == System.Threading.ThreadState.Suspended)
+                    {
+                        thread.Resume();
+                    }
                     thread.Abort();
                 }
             }
@@ -517,6 +522,10 @@ namespace ItemSaleAnalysis
             {
                 if (thread1.ThreadState != System.Threading.ThreadState.Stopped)
                 {
+                    if (thread1.ThreadState == System.Threading.ThreadState.Suspended)
+                    {
+                        thread1.Resume();
+                    }
                     thread1.Abort();
                 }
             }
@@ -524,6 +533,10 @@ namespace ItemSaleAnalysis
             {
                 if (thread2.ThreadState != System.Threading.ThreadState.Stopped)
                 {
+                    if (thread2.ThreadState == System.Threading.ThreadState.Suspended)
+                    {
+                        thread2.Resume();
+                    }
                     thread2.Abort();
                 }
             }
@@ -531,6 +544,10 @@ namespace ItemSaleAnalysis
             {
                 if (thread3.ThreadState != System.Threading.ThreadState.Stopped)
                 {
+                    if (thread3.ThreadState == System.Threading.ThreadState.Suspended)
+                    {
+                        thread3.Resume();
+                    }
                     thread3.Abort();
                 }
             }
@@ -538,6 +555,10 @@ namespace ItemSaleAnalysis
             {
                 if (thread4.ThreadState != System.Threading.ThreadState.Stopped)
                 {
+                    if (thread4.ThreadState == System.Threading.ThreadState.Suspended)
+                    {
+                        thread4.Resume();
+                    }
                     thread4.Abort();
                 }
             }
@@ -545,6 +566,10 @@ namespace ItemSaleAnalysis
             {
                 if (thread5.ThreadState != System.Threading.ThreadState.Stopped)
                 {
+                    if (thread5.ThreadState == System.Threading.ThreadState.Suspended)
+                    {
+                        thread5.Resume();
+                    }
                     thread5.Abort();
                 }
             }
@@ -552,6 +577,10 @@ namespace ItemSaleAnalysis
             {
                 if (thread6.ThreadState != System.Threading.ThreadState.Stopped)
                 {
+                    if (thread6.ThreadState == System.Threading.ThreadState.Suspended)
+                    {
+                        thread6.Resume();
+                    }
                     thread6.Abort();
                 }
             }
@@ -559,6 +588,10 @@ namespace ItemSaleAnalysis
             {
                 if (thread7.ThreadState != System.Threading.ThreadState.Stopped)
                 {
+                    if (thread7.ThreadState == System.Threading.ThreadState.Suspended)
+                    {
+                        thread7.Resume();
+                    }
                     thread7.Abort();
                 }
             }
@@ -566,6 +599,10 @@ namespace ItemSaleAnalysis
             {
                 if (thread8.ThreadState != System.Threading.ThreadState.Stopped)
                 {
+                    if (thread8.ThreadState == System.Threading.ThreadState.Suspended)
+                    {
+                        thread8.Resume();
+                    }
                     thread8.Abort();
                 }
             }
@@ -573,6 +610,10 @@ namespace ItemSaleAnalysis
             {
                 if (thread9.ThreadState != System.Threading.ThreadState.Stopped)
                 {
+                    if (thread9.ThreadState == System.Threading.ThreadState.Suspended)
+                    {
+                        thread9.Resume();
+                    }
                     thread9.Abort();
                 }
             }
@@ -580,6 +621,10 @@ namespace ItemSaleAnalysis
             {
                 if (thread10.ThreadState != System.Threading.ThreadState.Stopped)
                 {
+                    if (thread10.ThreadState == System.Threading.ThreadState.Suspended)
+                    {
+                        thread10.Resume();
+                    }
                     thread10.Abort();
                 }
             }

@@ -61,8 +61,8 @@ namespace ItemSaleAnalysis
 
 
         /// <summary>
-        /// Orders mixed keys for a list sort: when the first key parses as an int, both keys
-        /// compare as integers, so "9" comes before "10"; otherwise plain string order is used.
+        /// Orders mixed keys for a list sort: when both keys parse as an int, they compare as
+        /// integers, so "9" comes before "10"; otherwise plain string order is used.
         /// </summary>
         private class MyCompare1 : IComparer
         {
@@ -70,9 +70,9 @@ namespace ItemSaleAnalysis
             public int Compare(object x, object y)
             {
                 int xTemp;
-                // Only x is tested; y is assumed numeric too whenever x is, and is converted by
-                // ConvertHelper without its own check.
-                if (int.TryParse(x.ToString(), out xTemp))
+                int yTemp;
+                // Both keys are tested, so swapping them always reverses the result.
+                if (int.TryParse(x.ToString(), out xTemp) && int.TryParse(y.ToString(), out yTemp))
                 {
                     int xi = ConvertHelper.GetInteger(x);
                     int yi = ConvertHelper.GetInteger(y);

@@ -41,10 +41,10 @@ namespace ItemSaleAnalysis
                     HtmlAgilityPack.HtmlDocument doc = new HtmlAgilityPack.HtmlDocument();
                     doc.LoadHtml(htmlText);
                     HtmlNode nd = doc.DocumentNode;
-                    // Selects every row in the document. A page with no rows, or with two rows or
-                    // fewer, ends the whole batch.
+                    // Selects every row in the document. A page with no rows, or with the header row
+                    // alone, ends the whole batch.
                     HtmlNodeCollection htc = nd.SelectNodes("//tr");
-                    if (htc != null && htc.Count > 2)
+                    if (htc != null && htc.Count > 1)
                     {
                         // Starting at 1 skips the first row.
                         for (int j = 1; j < htc.Count; j++)
@@ -84,8 +84,8 @@ namespace ItemSaleAnalysis
                                 string Cats = "";
                                 // Each p under the div in cell 4 is one chosen variant. The
                                 // variants are joined with ';' and the outer ';' trimmed, so "Red"
-                                // and "M" give "Red;M".
-                                for (int m = 0; m < htd[4].SelectNodes("./div/p").Count; m++)
+                                // and "M" give "Red;M", and a cell with no p gives "".
+                                for (int m = 0; htd[4].SelectNodes("./div/p") != null && m < htd[4].SelectNodes("./div/p").Count; m++)
                                 {
                                     Cats = Cats + ";" + htd[4].SelectNodes("./div/p")[m].InnerText;
                                 }
@@ -120,7 +120,7 @@ namespace ItemSaleAnalysis
                                 cdr["Sell_Time"] = htd[3].InnerText.Trim();
                                 cdr["Item_Title"] = htd[4].SelectSingleNode("./div/span").Attributes["data-title"].Value.Trim();
                                 string Cats = "";
-                                for (int m = 0; m < htd[4].SelectNodes("./div/p").Count; m++)
+                                for (int m = 0; htd[4].SelectNodes("./div/p") != null && m < htd[4].SelectNodes("./div/p").Count; m++)
                                 {
                                     Cats = Cats + ";" + htd[4].SelectNodes("./div/p")[m].InnerText;
                                 }
@@ -178,7 +178,7 @@ namespace ItemSaleAnalysis
                     doc.LoadHtml(htmlText);
                     HtmlNode nd = doc.DocumentNode;
                     HtmlNodeCollection htc = nd.SelectNodes("//tr");
-                    if (htc != null && htc.Count > 2)
+                    if (htc != null && htc.Count > 1)
                     {
                         for (int j = 1; j < htc.Count; j++)
                         {

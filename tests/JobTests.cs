@@ -119,6 +119,10 @@ namespace ItemSaleAnalysis.Tests
                 Assert.Equal("导出所有交易记录(双击)", app.Get<RadLabelElement>("lbl_ExportAll").Text);
                 Assert.Equal("", app.Get<RadLabelElement>("lbl_Export").Text);
                 Assert.Equal(45, Query("Select * From Sell_Log").Rows.Count);
+
+                // One sale on its page, bought without variants.
+                app.Analyse("http://item.taobao.com/item.htm?id=1003");
+                Assert.Equal("", app.Rows("gv_Sell").Single()[4]);
             });
         }
 
@@ -139,6 +143,9 @@ namespace ItemSaleAnalysis.Tests
                 Assert.Equal("89.00", app.Rows("gv_PriceChange").Single()[1]);
                 Assert.Equal("在取到的记录中没有发现标题的变化", app.Rows("gv_TitleChange").Single()[1]);
                 Assert.Equal(52, Sum(app.Rows("gv_Seller"), 3));
+
+                app.Analyse("http://detail.tmall.com/item.htm?id=2004");
+                Assert.Equal("颜色分类:原色", app.Rows("gv_Sell").Single()[4]);
             });
         }
 
@@ -156,7 +163,13 @@ namespace ItemSaleAnalysis.Tests
                     app.WaitForAnswers();
                     Assert.Equal("开始分析", app.Get<RadButton>("btn_Start").Text);
                 }
-                Assert.Equal(new[] { "输入宝贝详情页链接" }.Concat(Enumerable.Repeat("输入的宝贝链接错误，链接可以在宝贝详情页地址栏复制", 3)), app.Messages);
+
+                // An item the site does not hold: its page has no sale records to read.
+                app.Answer("OK");
+                app.StartAnalysis("http://item.taobao.com/item.htm?id=9999");
+                app.WaitForAnswers();
+                App.Pump(() => app.Get<RadButton>("btn_Start").Text == "开始分析");
+                Assert.Equal(new[] { "输入宝贝详情页链接" }.Concat(Enumerable.Repeat("输入的宝贝链接错误，链接可以在宝贝详情页地址栏复制", 3)).Concat(new[] { "未能获取到宝贝数据，请重试" }), app.Messages);
                 Assert.Equal("就绪", app.State);
             });
         }
@@ -228,7 +241,7 @@ namespace ItemSaleAnalysis.Tests
         }
 
         [Fact]
-        public void Trend_OfSalesOnOneDayIsByDay()
+        public void Trends_OfSalesOnOneDayAndAcrossTheNewYear()
         {
             App.Run(app =>
             {
@@ -238,6 +251,16 @@ namespace ItemSaleAnalysis.Tests
                 app.Call("ChartBindData", 1);
                 Assert.Equal(new[] { new[] { "1", "2026-09-01", "3" } }, app.Rows("gv_SellChange"));
                 Assert.Equal("09-01", ((List<LineAreaSeriesData>)app.Get<RadChartView>("cv_SellChange").Series[0].DataSource).Single().Time);
+
+                app.Click("btn_Clear");
+                Query("Insert Into Sell_Log (Seller, Sell_Num, Sell_Time) Values ('a', 3, '2025-12-03 10:00:00'), ('b', 2, '2026-01-15 00:00:00')");
+                app.Call("DealChartData");
+                app.Call("ChartBindData", 1);
+                Assert.Equal(new[] { "44", "2026-01-15", "2" }, app.Rows("gv_SellChange").Last());
+                app.Call("ChartBindData", 2);
+                Assert.Equal(new[] { "2025-48", "2025-49", "2025-50", "2025-51", "2025-52", "2026-01", "2026-02" }, app.Rows("gv_SellChange").Select(r => r[1]));
+                app.Call("ChartBindData", 3);
+                Assert.Equal(new[] { new[] { "1", "2025-12", "3" }, new[] { "2", "2026-01", "2" } }, app.Rows("gv_SellChange"));
             });
         }
 
@@ -343,7 +366,7 @@ namespace ItemSaleAnalysis.Tests
         }
 
         [Fact]
-        public void SecondItemSignedIn_WithoutAffiliateTerms()
+        public void ItemsWithoutAffiliateTermsSignedIn_KeepALoneSaleOnItsPage()
         {
             App.Run(app =>
             {
@@ -353,6 +376,11 @@ namespace ItemSaleAnalysis.Tests
                 app.Analyse(App.SecondHostItem);
                 Assert.Equal("未开通淘宝客", app.Get<RadLabel>("lbl_TBK").Text);
                 Assert.DoesNotContain(app.Rows("gv_Sell"), r => r[1].Contains("*"));
+
+                app.Analyse("http://item.taobao.com/item.htm?id=1003");
+                Assert.Equal("木子李", app.Rows("gv_Sell").Single()[1]);
+                app.Analyse("http://detail.tmall.com/item.htm?id=2004");
+                Assert.Equal("乐乐", app.Rows("gv_Sell").Single()[1]);
             });
         }
 

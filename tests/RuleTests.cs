@@ -106,6 +106,7 @@ namespace ItemSaleAnalysis.Tests
             Assert.Equal(1, comparer.Compare("10", "9"));
             Assert.Equal(0, comparer.Compare(7, "7"));
             Assert.True(comparer.Compare("10a", "9a") < 0);
+            Assert.Equal(-comparer.Compare("a", "9"), comparer.Compare("9", "a"));
         }
 
         [Fact]

@@ -83,7 +83,7 @@ namespace StandInServer
                             Cut = f[3] == "1",
                             Number = int.Parse(f[4]),
                             Time = DateTime.ParseExact(f[5], "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture),
-                            Variants = f[6].Split(';'),
+                            Variants = f[6] == "" ? new string[0] : f[6].Split(';'),
                             Title = f[7]
                         });
                         break;

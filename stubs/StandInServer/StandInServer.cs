@@ -148,9 +148,11 @@ namespace StandInServer
                 Interlocked.Increment(ref versionChecks);
                 return VersionReply(body);
             }
-            if (path == "/item.htm" && items.TryGetValue(query["id"] ?? "", out item) && item.Host == uri.Host)
+            if (path == "/item.htm")
             {
-                return ItemPage(item);
+                // An item the site does not hold gets its notice page, which lacks an item's parts.
+                return items.TryGetValue(query["id"] ?? "", out item) && item.Host == uri.Host ? ItemPage(item)
+                    : "<html><head><title>宝贝不存在</title></head><body><p>您查看的宝贝不存在或已下架</p></body></html>";
             }
             if (uri.Host == "detailskip.taobao.com" && items.TryGetValue(query["id"] ?? "", out item))
             {
