@@ -27,7 +27,7 @@ namespace ItemSaleAnalysis.GoToServer
         }
     }
 
-    // The event arguments that the delegates of HelloWorld.cs name; no event here raises them.
+    // The event arguments that the delegates of CompletedEventHandlers.cs name; no event here raises them.
     public class VerUpdateCompletedEventArgs : EventArgs { }
 
     public class HelloWorldCompletedEventArgs : EventArgs { }
