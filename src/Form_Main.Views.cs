@@ -20,11 +20,10 @@ namespace ItemSaleAnalysis
         private void BindGv_Sell()
         {
             DataTable table = new DataTable();
-            DataColumnCollection columns = table.Columns;
-            columns.AddRange(new DataColumn[] { new DataColumn("ID", Type.GetType("System.Int32")), new DataColumn("Seller", Type.GetType("System.String")), new DataColumn("Seller_Rank", Type.GetType("System.Int32")), new DataColumn("Item_Title", Type.GetType("System.String")), new DataColumn("Item_Cats", Type.GetType("System.String")), new DataColumn("Item_Price", Type.GetType("System.String")), new DataColumn("Sell_Num", Type.GetType("System.Int32")), new DataColumn("Sell_Time", Type.GetType("System.DateTime")) });
+            table.Columns.AddRange(new DataColumn[] { new DataColumn("ID", Type.GetType("System.Int32")), new DataColumn("Seller", Type.GetType("System.String")), new DataColumn("Seller_Rank", Type.GetType("System.Int32")), new DataColumn("Item_Title", Type.GetType("System.String")), new DataColumn("Item_Cats", Type.GetType("System.String")), new DataColumn("Item_Price", Type.GetType("System.String")), new DataColumn("Sell_Num", Type.GetType("System.Int32")), new DataColumn("Sell_Time", Type.GetType("System.DateTime")) });
             string sql = " Select * From Sell_Log Order By Sell_Time Desc ";
-            DataTable table2 = this.ExecuteDataTable(sql, null);
-            int count = table2.Rows.Count;
+            DataTable sales = this.ExecuteDataTable(sql, null);
+            int count = sales.Rows.Count;
             if (count > 0)
             {
                 for (int i = 0; i < count; i++)
@@ -33,13 +32,13 @@ namespace ItemSaleAnalysis
                     // ID is a display sequence starting at 1 in newest-first order, not the
                     // database key.
                     row["ID"] = i + 1;
-                    row["Seller"] = ConvertHelper.GetString(table2.Rows[i]["Seller"]);
-                    row["Seller_Rank"] = ConvertHelper.GetInteger(table2.Rows[i]["Seller_Rank"]);
-                    row["Item_Title"] = ConvertHelper.GetString(table2.Rows[i]["Item_Title"]);
-                    row["Item_Cats"] = ConvertHelper.GetString(table2.Rows[i]["Item_Cats"]);
-                    row["Item_Price"] = ConvertHelper.GetString(table2.Rows[i]["Item_Price"]);
-                    row["Sell_Num"] = ConvertHelper.GetInteger(table2.Rows[i]["Sell_Num"]);
-                    row["Sell_Time"] = ConvertHelper.GetDateTime(table2.Rows[i]["Sell_Time"]);
+                    row["Seller"] = ConvertHelper.GetString(sales.Rows[i]["Seller"]);
+                    row["Seller_Rank"] = ConvertHelper.GetInteger(sales.Rows[i]["Seller_Rank"]);
+                    row["Item_Title"] = ConvertHelper.GetString(sales.Rows[i]["Item_Title"]);
+                    row["Item_Cats"] = ConvertHelper.GetString(sales.Rows[i]["Item_Cats"]);
+                    row["Item_Price"] = ConvertHelper.GetString(sales.Rows[i]["Item_Price"]);
+                    row["Sell_Num"] = ConvertHelper.GetInteger(sales.Rows[i]["Sell_Num"]);
+                    row["Sell_Time"] = ConvertHelper.GetDateTime(sales.Rows[i]["Sell_Time"]);
                     table.Rows.Add(row);
                 }
                 // The grid is only rebound when rows exist. With no records, it keeps whatever it
@@ -57,43 +56,43 @@ namespace ItemSaleAnalysis
         private void DealChartData()
         {
             string sql = " Select * From  Sell_Log  ";
-            using (DataTable table = this.ExecuteDataTable(sql, null))
+            using (DataTable sales = this.ExecuteDataTable(sql, null))
             {
-                if (table.Rows.Count > 0)
+                if (sales.Rows.Count > 0)
                 {
-                    DateTime time;
-                    DateTime time2;
-                    DataTable table2 = this.ExecuteDataTable(" Select Min(Sell_Time) as Sell_Time  From Sell_Log", null);
-                    if (table2.Rows.Count > 0)
+                    DateTime firstDay;
+                    DateTime lastSale;
+                    DataTable first = this.ExecuteDataTable(" Select Min(Sell_Time) as Sell_Time  From Sell_Log", null);
+                    if (first.Rows.Count > 0)
                     {
                         // The earliest sale is cut to midnight by round-tripping through
                         // ToShortDateString, so the loops below step over whole days from a clean
                         // boundary. The latest sale keeps its time of day.
-                        time = ConvertHelper.GetDateTime(ConvertHelper.GetDateTime(table2.Rows[0]["Sell_Time"]).ToShortDateString());
+                        firstDay = ConvertHelper.GetDateTime(ConvertHelper.GetDateTime(first.Rows[0]["Sell_Time"]).ToShortDateString());
                     }
                     else
                     {
-                        time = DateTime.Now;
+                        firstDay = DateTime.Now;
                     }
-                    DataTable table3 = this.ExecuteDataTable("Select Max(Sell_Time)  as Sell_Time From Sell_Log", null);
-                    if (table3.Rows.Count > 0)
+                    DataTable last = this.ExecuteDataTable("Select Max(Sell_Time)  as Sell_Time From Sell_Log", null);
+                    if (last.Rows.Count > 0)
                     {
-                        time2 = ConvertHelper.GetDateTime(table3.Rows[0]["Sell_Time"]);
+                        lastSale = ConvertHelper.GetDateTime(last.Rows[0]["Sell_Time"]);
                     }
                     else
                     {
-                        time2 = DateTime.Now;
+                        lastSale = DateTime.Now;
                     }
                     // When all sales fall on one day, the day total is taken from the rows already
                     // loaded, with no per-day query.
-                    if ((time.Year == time2.Year) && (time.Date == time2.Date))
+                    if ((firstDay.Year == lastSale.Year) && (firstDay.Date == lastSale.Date))
                     {
-                        int num = 0;
-                        for (int i = 0; i < table.Rows.Count; i++)
+                        int total = 0;
+                        for (int i = 0; i < sales.Rows.Count; i++)
                         {
-                            num += ConvertHelper.GetInteger(table.Rows[i]["Sell_Num"]);
+                            total += ConvertHelper.GetInteger(sales.Rows[i]["Sell_Num"]);
                         }
-                        this.InsertIntoTrend_Data(time.ToString("yyyy-MM-dd"), num, 1);
+                        this.InsertIntoTrend_Data(firstDay.ToString("yyyy-MM-dd"), total, 1);
                     }
                     else
                     {
@@ -105,125 +104,125 @@ namespace ItemSaleAnalysis
                                 // All daily inserts are collected into one begin/commit batch, so
                                 // they are written in a single transaction and one round trip, not
                                 // one commit per day.
-                                string str2 = "begin;";
-                                // The loop runs while time3 <= time2. Because time3 is at midnight
-                                // and time2 keeps its clock time, the last day is covered whatever
+                                string batch = "begin;";
+                                // The loop runs while day <= lastSale. Because day is at midnight
+                                // and lastSale keeps its clock time, the last day is covered whatever
                                 // the time of its latest sale. Example: a first sale on 03-01 10:00
                                 // and a last sale on 03-03 15:20 give days 03-01, 03-02 and 03-03.
-                                for (DateTime time3 = time; time3 <= time2; time3 = time3.AddDays(1.0))
+                                for (DateTime day = firstDay; day <= lastSale; day = day.AddDays(1.0))
                                 {
-                                    int num3 = 0;
+                                    int total = 0;
                                     // Sell_Time is compared after SQLite converts it to local
                                     // time, so each day bucket matches the local calendar day that
                                     // DateTime.ToString produces on the C# side.
-                                    cmd.CommandText = " Select Sell_Num From Sell_Log Where strftime ('%Y-%m-%d',Sell_Time,'localtime')='" + time3.ToString("yyyy-MM-dd") + "' ";
+                                    cmd.CommandText = " Select Sell_Num From Sell_Log Where strftime ('%Y-%m-%d',Sell_Time,'localtime')='" + day.ToString("yyyy-MM-dd") + "' ";
                                     SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd);
-                                    DataTable table4 = new DataTable();
-                                    adapter.Fill(table4);
-                                    if (table4.Rows.Count > 0)
+                                    DataTable daySales = new DataTable();
+                                    adapter.Fill(daySales);
+                                    if (daySales.Rows.Count > 0)
                                     {
-                                        for (int j = 0; j < table4.Rows.Count; j++)
+                                        for (int j = 0; j < daySales.Rows.Count; j++)
                                         {
-                                            num3 += ConvertHelper.GetInteger(table4.Rows[j]["Sell_Num"]);
+                                            total += ConvertHelper.GetInteger(daySales.Rows[j]["Sell_Num"]);
                                         }
                                     }
-                                    str2 = str2 + " Insert Into Trend_Data (Sell_Time,Sell_Num,Trend_Type ) Values ('" + time3.ToString("yyyy-MM-dd") + "'," + num3 + ",1 ); ";
+                                    batch = batch + " Insert Into Trend_Data (Sell_Time,Sell_Num,Trend_Type ) Values ('" + day.ToString("yyyy-MM-dd") + "'," + total + ",1 ); ";
                                 }
-                                str2 = str2 + "commit;";
-                                cmd.CommandText = str2;
+                                batch = batch + "commit;";
+                                cmd.CommandText = batch;
                                 cmd.ExecuteNonQuery();
                             }
                             conn.Close();
                         }
                     }
                     // The same shortcut applies when everything falls in a single week.
-                    if ((time.Year == time2.Year) && (this.GetWeekOfYear(time) == this.GetWeekOfYear(time2)))
+                    if ((firstDay.Year == lastSale.Year) && (this.GetWeekOfYear(firstDay) == this.GetWeekOfYear(lastSale)))
                     {
-                        int num5 = 0;
-                        for (int k = 0; k < table.Rows.Count; k++)
+                        int total = 0;
+                        for (int i = 0; i < sales.Rows.Count; i++)
                         {
-                            num5 += ConvertHelper.GetInteger(table.Rows[k]["Sell_Num"]);
+                            total += ConvertHelper.GetInteger(sales.Rows[i]["Sell_Num"]);
                         }
-                        this.InsertIntoTrend_Data(time.ToString("yyyy-") + this.GetWeekOfYear(time).ToString("00"), num5, 2);
+                        this.InsertIntoTrend_Data(firstDay.ToString("yyyy-") + this.GetWeekOfYear(firstDay).ToString("00"), total, 2);
                     }
                     else
                     {
-                        using (SQLiteConnection conn2 = new SQLiteConnection(this.connectionString))
+                        using (SQLiteConnection conn = new SQLiteConnection(this.connectionString))
                         {
-                            conn2.Open();
-                            using (SQLiteCommand cmd2 = new SQLiteCommand(sql, conn2))
+                            conn.Open();
+                            using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
                             {
-                                string str5 = "begin;";
+                                string batch = "begin;";
                                 // The end bound is the Monday after the latest sale, so that the
                                 // week holding it is still visited and no later week is.
-                                for (DateTime time4 = time; time4 < time2.Date.AddDays(7 - ((int)time2.DayOfWeek + 6) % 7); time4 = time4.AddDays(7.0))
+                                for (DateTime week = firstDay; week < lastSale.Date.AddDays(7 - ((int)lastSale.DayOfWeek + 6) % 7); week = week.AddDays(7.0))
                                 {
-                                    int num9 = 0;
+                                    int total = 0;
                                     // Matches rows by year and by SQLite's %W week number, which
                                     // GetWeekOfYear gives too, zero-padded as %W is: Monday starts
                                     // the week and the days before the first Monday fall in week 00.
-                                    cmd2.CommandText = " Select Sell_Num From Sell_Log Where strftime ('%Y',Sell_Time,'localtime')='" + time4.Year + "'    AND strftime ('%W',Sell_Time,'localtime')='" + this.GetWeekOfYear(time4).ToString("00") + "' ";
-                                    SQLiteDataAdapter adapter2 = new SQLiteDataAdapter(cmd2);
-                                    DataTable table5 = new DataTable();
-                                    adapter2.Fill(table5);
-                                    if (table5.Rows.Count > 0)
+                                    cmd.CommandText = " Select Sell_Num From Sell_Log Where strftime ('%Y',Sell_Time,'localtime')='" + week.Year + "'    AND strftime ('%W',Sell_Time,'localtime')='" + this.GetWeekOfYear(week).ToString("00") + "' ";
+                                    SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd);
+                                    DataTable weekSales = new DataTable();
+                                    adapter.Fill(weekSales);
+                                    if (weekSales.Rows.Count > 0)
                                     {
-                                        for (int m = 0; m < table5.Rows.Count; m++)
+                                        for (int j = 0; j < weekSales.Rows.Count; j++)
                                         {
-                                            num9 += ConvertHelper.GetInteger(table5.Rows[m]["Sell_Num"]);
+                                            total += ConvertHelper.GetInteger(weekSales.Rows[j]["Sell_Num"]);
                                         }
                                     }
-                                    str5 = str5 + " Insert Into Trend_Data (Sell_Time,Sell_Num,Trend_Type ) Values ('" + time4.ToString("yyyy-") + this.GetWeekOfYear(time4).ToString("00") + "'," + num9 + ",2 ); ";
+                                    batch = batch + " Insert Into Trend_Data (Sell_Time,Sell_Num,Trend_Type ) Values ('" + week.ToString("yyyy-") + this.GetWeekOfYear(week).ToString("00") + "'," + total + ",2 ); ";
                                 }
-                                str5 = str5 + "commit;";
-                                cmd2.CommandText = cmd2.CommandText = str5;
-                                cmd2.ExecuteNonQuery();
+                                batch = batch + "commit;";
+                                cmd.CommandText = batch;
+                                cmd.ExecuteNonQuery();
                             }
-                            conn2.Close();
+                            conn.Close();
                         }
                     }
                     // The same shortcut applies when everything falls in a single month.
-                    if ((time.Year == time2.Year) && (time.Month == time2.Month))
+                    if ((firstDay.Year == lastSale.Year) && (firstDay.Month == lastSale.Month))
                     {
-                        int num13 = 0;
-                        for (int n = 0; n < table.Rows.Count; n++)
+                        int total = 0;
+                        for (int i = 0; i < sales.Rows.Count; i++)
                         {
-                            num13 += ConvertHelper.GetInteger(table.Rows[n]["Sell_Num"]);
+                            total += ConvertHelper.GetInteger(sales.Rows[i]["Sell_Num"]);
                         }
-                        this.InsertIntoTrend_Data(time.ToString("yyyy-MM"), num13, 3);
+                        this.InsertIntoTrend_Data(firstDay.ToString("yyyy-MM"), total, 3);
                     }
                     else
                     {
-                        using (SQLiteConnection conn3 = new SQLiteConnection(this.connectionString))
+                        using (SQLiteConnection conn = new SQLiteConnection(this.connectionString))
                         {
-                            conn3.Open();
-                            using (SQLiteCommand cmd3 = new SQLiteCommand(sql, conn3))
+                            conn.Open();
+                            using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
                             {
                                 // Months are stepped with AddMonths from the first day of the
                                 // first sale's month up to the latest sale, so a partly covered
                                 // final month is included. Each month is written with its own
                                 // ExecuteNonQuery, not in a batch.
-                                for (DateTime time5 = time.AddDays(1 - time.Day); time5 <= time2; time5 = time5.AddMonths(1))
+                                for (DateTime month = firstDay.AddDays(1 - firstDay.Day); month <= lastSale; month = month.AddMonths(1))
                                 {
-                                    int num15 = 0;
-                                    cmd3.CommandText = " Select Sell_Num From Sell_Log Where strftime ('%Y-%m',Sell_Time,'localtime')='" + time5.ToString("yyyy-MM") + "' ";
-                                    SQLiteDataAdapter adapter3 = new SQLiteDataAdapter(cmd3);
-                                    DataTable table6 = new DataTable();
-                                    adapter3.Fill(table6);
-                                    if (table6.Rows.Count > 0)
+                                    int total = 0;
+                                    cmd.CommandText = " Select Sell_Num From Sell_Log Where strftime ('%Y-%m',Sell_Time,'localtime')='" + month.ToString("yyyy-MM") + "' ";
+                                    SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd);
+                                    DataTable monthSales = new DataTable();
+                                    adapter.Fill(monthSales);
+                                    if (monthSales.Rows.Count > 0)
                                     {
-                                        for (int num16 = 0; num16 < table6.Rows.Count; num16++)
+                                        for (int j = 0; j < monthSales.Rows.Count; j++)
                                         {
-                                            num15 += ConvertHelper.GetInteger(table6.Rows[num16]["Sell_Num"]);
+                                            total += ConvertHelper.GetInteger(monthSales.Rows[j]["Sell_Num"]);
                                         }
                                     }
-                                    cmd3.CommandText = cmd3.CommandText = " Insert Into Trend_Data (Sell_Time,Sell_Num,Trend_Type ) Values (@Sell_Time,@Sell_Num,@Trend_Type ) ";
-                                    cmd3.Parameters.Clear();
-                                    cmd3.Parameters.AddRange(new SQLiteParameter[] { new SQLiteParameter("@Sell_Time", time5.ToString("yyyy-MM")), new SQLiteParameter("@Sell_Num", num15), new SQLiteParameter("@Trend_Type", 3) });
-                                    cmd3.ExecuteNonQuery();
+                                    cmd.CommandText = " Insert Into Trend_Data (Sell_Time,Sell_Num,Trend_Type ) Values (@Sell_Time,@Sell_Num,@Trend_Type ) ";
+                                    cmd.Parameters.Clear();
+                                    cmd.Parameters.AddRange(new SQLiteParameter[] { new SQLiteParameter("@Sell_Time", month.ToString("yyyy-MM")), new SQLiteParameter("@Sell_Num", total), new SQLiteParameter("@Trend_Type", 3) });
+                                    cmd.ExecuteNonQuery();
                                 }
                             }
-                            conn3.Close();
+                            conn.Close();
                         }
                     }
                 }
@@ -231,33 +230,32 @@ namespace ItemSaleAnalysis
         }
 
         /// <summary>
-        /// Type selects the Trend_Data granularity: 1 for day, 2 for week, 3 for month. The method
+        /// trendType selects the Trend_Data granularity: 1 for day, 2 for week, 3 for month. The method
         /// adds a series without removing any, so callers clear cv_SellChange.Series first or the
         /// lines pile up.
         /// </summary>
-        private void ChartBindData(int Type)
+        private void ChartBindData(int trendType)
         {
             List<LineAreaSeriesData> datasource = new List<LineAreaSeriesData>();
             DataTable table = new DataTable();
-            DataColumnCollection columns = table.Columns;
-            columns.AddRange(new DataColumn[] { new DataColumn("ID", System.Type.GetType("System.Int32")), new DataColumn("Sell_Num", System.Type.GetType("System.Int32")), new DataColumn("Sell_Time", System.Type.GetType("System.String")) });
+            table.Columns.AddRange(new DataColumn[] { new DataColumn("ID", System.Type.GetType("System.Int32")), new DataColumn("Sell_Num", System.Type.GetType("System.Int32")), new DataColumn("Sell_Time", System.Type.GetType("System.String")) });
             // Sorting on Sell_Time as text gives time order only because the keys are zero-padded,
             // like "yyyy-MM-dd" and "yyyy-MM".
-            DataTable table2 = this.ExecuteDataTable(" Select * From Trend_Data Where Trend_Type=" + Type + " Order By Sell_Time ASC ", null);
-            for (int i = 0; i < table2.Rows.Count; i++)
+            DataTable trend = this.ExecuteDataTable(" Select * From Trend_Data Where Trend_Type=" + trendType + " Order By Sell_Time ASC ", null);
+            for (int i = 0; i < trend.Rows.Count; i++)
             {
                 DataRow row = table.NewRow();
                 row["ID"] = i + 1;
-                row["Sell_Time"] = ConvertHelper.GetString(table2.Rows[i]["Sell_Time"]);
-                row["Sell_Num"] = ConvertHelper.GetInteger(table2.Rows[i]["Sell_Num"]);
+                row["Sell_Time"] = ConvertHelper.GetString(trend.Rows[i]["Sell_Time"]);
+                row["Sell_Num"] = ConvertHelper.GetInteger(trend.Rows[i]["Sell_Num"]);
                 table.Rows.Add(row);
                 // Substring(5) removes the "yyyy-" prefix for the axis label. For example,
                 // "2015-03-07" becomes "03-07" and "2015-03" becomes "03". A key shorter than five
                 // characters would throw here.
-                datasource.Add(new LineAreaSeriesData(ConvertHelper.GetDouble(table2.Rows[i]["Sell_Num"]), ConvertHelper.GetString(table2.Rows[i]["Sell_Time"]).Substring(5)));
+                datasource.Add(new LineAreaSeriesData(ConvertHelper.GetDouble(trend.Rows[i]["Sell_Num"]), ConvertHelper.GetString(trend.Rows[i]["Sell_Time"]).Substring(5)));
             }
             this.gv_SellChange.DataSource = table;
-            LineSeries item = new LineSeries
+            LineSeries series = new LineSeries
             {
                 PointSize = new SizeF(5f, 5f),
                 BorderWidth = 2f,
@@ -267,7 +265,7 @@ namespace ItemSaleAnalysis
                 ShowLabels = true
             };
             this.cv_SellChange.ShowGrid = true;
-            this.cv_SellChange.Series.Add(item);
+            this.cv_SellChange.Series.Add(series);
             this.cv_SellChange.View.Margin = new Padding(0, 0, 30, 0);
             this.cv_SellChange.Refresh();
         }
@@ -296,13 +294,13 @@ namespace ItemSaleAnalysis
                     // Each row is compared with the row just before it in time order. A change is
                     // recorded at the later row and carries the new price. One record, or a run of
                     // equal prices, gives an empty list.
-                    for (int num2 = 1; num2 < count; num2++)
+                    for (int i = 1; i < count; i++)
                     {
-                        if (ConvertHelper.GetDecimal(table.Rows[num2 - 1]["Item_Price"]) != ConvertHelper.GetDecimal(table.Rows[num2]["Item_Price"]))
+                        if (ConvertHelper.GetDecimal(table.Rows[i - 1]["Item_Price"]) != ConvertHelper.GetDecimal(table.Rows[i]["Item_Price"]))
                         {
                             ItemChange item = new ItemChange {
-                                time = ConvertHelper.GetString(table.Rows[num2]["Sell_Time"]),
-                                change = ConvertHelper.GetString(table.Rows[num2]["Item_Price"])
+                                time = ConvertHelper.GetString(table.Rows[i]["Sell_Time"]),
+                                change = ConvertHelper.GetString(table.Rows[i]["Item_Price"])
                             };
                             list.Add(item);
                         }
@@ -318,18 +316,17 @@ namespace ItemSaleAnalysis
                     }
                     else
                     {
-                        DataTable table2 = new DataTable();
-                        DataColumnCollection columns = table2.Columns;
-                        columns.AddRange(new DataColumn[] { new DataColumn("ID", Type.GetType("System.Int32")), new DataColumn("Item_Price", Type.GetType("System.String")), new DataColumn("Sell_Time", Type.GetType("System.String")) });
+                        DataTable changeTable = new DataTable();
+                        changeTable.Columns.AddRange(new DataColumn[] { new DataColumn("ID", Type.GetType("System.Int32")), new DataColumn("Item_Price", Type.GetType("System.String")), new DataColumn("Sell_Time", Type.GetType("System.String")) });
                         for (int i = 0; i < list.Count; i++)
                         {
-                            DataRow row = table2.NewRow();
+                            DataRow row = changeTable.NewRow();
                             row["ID"] = i + 1;
-                            row["Item_Price"] = ConvertHelper.GetString(list[i].change);
-                            row["Sell_Time"] = ConvertHelper.GetString(list[i].time);
-                            table2.Rows.Add(row);
+                            row["Item_Price"] = list[i].change;
+                            row["Sell_Time"] = list[i].time;
+                            changeTable.Rows.Add(row);
                         }
-                        this.gv_PriceChange.DataSource = table2;
+                        this.gv_PriceChange.DataSource = changeTable;
                     }
                 }
                 else
@@ -352,13 +349,13 @@ namespace ItemSaleAnalysis
                 List<ItemChange> list = new List<ItemChange>();
                 // This works like the price scan, but it compares titles as strings and keeps both
                 // the old and the new title in the change text.
-                for (int num2 = 1; num2 < count; num2++)
+                for (int i = 1; i < count; i++)
                 {
-                    if (ConvertHelper.GetString(table.Rows[num2 - 1]["Item_Title"]) != ConvertHelper.GetString(table.Rows[num2]["Item_Title"]))
+                    if (ConvertHelper.GetString(table.Rows[i - 1]["Item_Title"]) != ConvertHelper.GetString(table.Rows[i]["Item_Title"]))
                     {
                         ItemChange item = new ItemChange {
-                            time = ConvertHelper.GetString(table.Rows[num2]["Sell_Time"]),
-                            change = "标题   " + ConvertHelper.GetString(table.Rows[num2 - 1]["Item_Title"]) + "   改为   " + ConvertHelper.GetString(table.Rows[num2]["Item_Title"])
+                            time = ConvertHelper.GetString(table.Rows[i]["Sell_Time"]),
+                            change = "标题   " + ConvertHelper.GetString(table.Rows[i - 1]["Item_Title"]) + "   改为   " + ConvertHelper.GetString(table.Rows[i]["Item_Title"])
                         };
                         list.Add(item);
                     }
@@ -372,18 +369,17 @@ namespace ItemSaleAnalysis
                 }
                 else
                 {
-                    DataTable table2 = new DataTable();
-                    DataColumnCollection columns = table2.Columns;
-                    columns.AddRange(new DataColumn[] { new DataColumn("ID", Type.GetType("System.Int32")), new DataColumn("Item_Title", Type.GetType("System.String")), new DataColumn("Sell_Time", Type.GetType("System.String")) });
+                    DataTable changeTable = new DataTable();
+                    changeTable.Columns.AddRange(new DataColumn[] { new DataColumn("ID", Type.GetType("System.Int32")), new DataColumn("Item_Title", Type.GetType("System.String")), new DataColumn("Sell_Time", Type.GetType("System.String")) });
                     for (int i = 0; i < list.Count; i++)
                     {
-                        DataRow row = table2.NewRow();
+                        DataRow row = changeTable.NewRow();
                         row["ID"] = i + 1;
-                        row["Item_Title"] = ConvertHelper.GetString(list[i].change);
-                        row["Sell_Time"] = ConvertHelper.GetString(list[i].time);
-                        table2.Rows.Add(row);
+                        row["Item_Title"] = list[i].change;
+                        row["Sell_Time"] = list[i].time;
+                        changeTable.Rows.Add(row);
                     }
-                    this.gv_TitleChange.DataSource = table2;
+                    this.gv_TitleChange.DataSource = changeTable;
                 }
             }
         }
@@ -399,76 +395,75 @@ namespace ItemSaleAnalysis
             int count = table.Rows.Count;
             if (count > 0)
             {
-                List<string> list = new List<string>();
-                List<SellerLog> list2 = new List<SellerLog>();
+                List<string> keys = new List<string>();
+                List<SellerLog> buyers = new List<SellerLog>();
                 // The first row is handled before the loop so that the key list and dt_Export
                 // start with it. The loop then begins at index 1.
-                list.Add(ConvertHelper.GetString(table.Rows[0]["Seller"]) + " " + ConvertHelper.GetString(table.Rows[0]["Seller_Rank"]));
-                SellerLog item = new SellerLog {
+                keys.Add(ConvertHelper.GetString(table.Rows[0]["Seller"]) + " " + ConvertHelper.GetString(table.Rows[0]["Seller_Rank"]));
+                SellerLog buyer = new SellerLog {
                     Seller = ConvertHelper.GetString(table.Rows[0]["Seller"]),
                     Seller_Rank = ConvertHelper.GetString(table.Rows[0]["Seller_Rank"])
                 };
-                DataTable table2 = this.ExecuteDataTable(" Select * From Sell_Log Where Seller=@Seller AND Seller_Rank=@Seller_Rank ", new SQLiteParameter[] { new SQLiteParameter("@Seller", item.Seller), new SQLiteParameter("@Seller_Rank", item.Seller_Rank) });
-                int num = 0;
-                for (int i = 0; i < table2.Rows.Count; i++)
+                DataTable buyerSales = this.ExecuteDataTable(" Select * From Sell_Log Where Seller=@Seller AND Seller_Rank=@Seller_Rank ", new SQLiteParameter[] { new SQLiteParameter("@Seller", buyer.Seller), new SQLiteParameter("@Seller_Rank", buyer.Seller_Rank) });
+                int purchases = 0;
+                for (int i = 0; i < buyerSales.Rows.Count; i++)
                 {
                     // All sale times for a buyer are joined into one display string, separated by
-                    // three spaces. Sell_Num adds up quantities, while num counts records.
-                    item.Sell_Time = item.Sell_Time + ConvertHelper.GetString(table2.Rows[i]["Sell_Time"]) + "   ";
-                    item.Sell_Num += ConvertHelper.GetInteger(table2.Rows[i]["Sell_Num"]);
-                    num++;
+                    // three spaces. Sell_Num adds up quantities, while purchases counts records.
+                    buyer.Sell_Time = buyer.Sell_Time + ConvertHelper.GetString(buyerSales.Rows[i]["Sell_Time"]) + "   ";
+                    buyer.Sell_Num += ConvertHelper.GetInteger(buyerSales.Rows[i]["Sell_Num"]);
+                    purchases++;
                 }
-                list2.Add(item);
+                buyers.Add(buyer);
                 // Names that contain "*" still show in the grid but are left out of dt_Export, so
                 // only names without "*" reach the exported buyer list.
-                if (item.Seller.IndexOf("*") == -1)
+                if (buyer.Seller.IndexOf("*") == -1)
                 {
                     // The export row order is name, rank, record count, total quantity, and it
                     // must match the dt_Export columns.
-                    this.dt_Export.Rows.Add(new object[] { item.Seller, item.Seller_Rank, num, item.Sell_Num });
+                    this.dt_Export.Rows.Add(new object[] { buyer.Seller, buyer.Seller_Rank, purchases, buyer.Sell_Num });
                 }
-                for (int j = 1; j < count; j++)
+                for (int i = 1; i < count; i++)
                 {
-                    string str = ConvertHelper.GetString(table.Rows[j]["Seller"]);
-                    string str2 = ConvertHelper.GetString(table.Rows[j]["Seller_Rank"]);
-                    if (!list.Contains(str + " " + str2))
+                    string seller = ConvertHelper.GetString(table.Rows[i]["Seller"]);
+                    string rank = ConvertHelper.GetString(table.Rows[i]["Seller_Rank"]);
+                    if (!keys.Contains(seller + " " + rank))
                     {
-                        list.Add(str + " " + str2);
-                        item = new SellerLog {
-                            Seller = str,
-                            Seller_Rank = str2
+                        keys.Add(seller + " " + rank);
+                        buyer = new SellerLog {
+                            Seller = seller,
+                            Seller_Rank = rank
                         };
-                        DataTable table3 = this.ExecuteDataTable(" Select * From Sell_Log Where Seller=@Seller AND Seller_Rank=@Seller_Rank ", new SQLiteParameter[] { new SQLiteParameter("@Seller", str), new SQLiteParameter("@Seller_Rank", str2) });
-                        num = 0;
-                        for (int k = 0; k < table3.Rows.Count; k++)
+                        buyerSales = this.ExecuteDataTable(" Select * From Sell_Log Where Seller=@Seller AND Seller_Rank=@Seller_Rank ", new SQLiteParameter[] { new SQLiteParameter("@Seller", seller), new SQLiteParameter("@Seller_Rank", rank) });
+                        purchases = 0;
+                        for (int j = 0; j < buyerSales.Rows.Count; j++)
                         {
-                            item.Sell_Time = item.Sell_Time + ConvertHelper.GetString(table3.Rows[k]["Sell_Time"]) + "   ";
-                            item.Sell_Num += ConvertHelper.GetInteger(table3.Rows[k]["Sell_Num"]);
-                            num++;
+                            buyer.Sell_Time = buyer.Sell_Time + ConvertHelper.GetString(buyerSales.Rows[j]["Sell_Time"]) + "   ";
+                            buyer.Sell_Num += ConvertHelper.GetInteger(buyerSales.Rows[j]["Sell_Num"]);
+                            purchases++;
                         }
-                        list2.Add(item);
-                        if (item.Seller.IndexOf("*") == -1)
+                        buyers.Add(buyer);
+                        if (buyer.Seller.IndexOf("*") == -1)
                         {
-                            this.dt_Export.Rows.Add(new object[] { item.Seller, item.Seller_Rank, num, item.Sell_Num });
+                            this.dt_Export.Rows.Add(new object[] { buyer.Seller, buyer.Seller_Rank, purchases, buyer.Sell_Num });
                         }
                     }
                 }
-                DataTable table4 = new DataTable();
-                DataColumnCollection columns = table4.Columns;
+                DataTable buyerTable = new DataTable();
                 // Item_Title and Item_Price are declared but never filled here, so they stay empty
                 // in the buyer grid.
-                columns.AddRange(new DataColumn[] { new DataColumn("ID", Type.GetType("System.Int32")), new DataColumn("Seller", Type.GetType("System.String")), new DataColumn("Seller_Rank", Type.GetType("System.Int32")), new DataColumn("Item_Title", Type.GetType("System.String")), new DataColumn("Item_Price", Type.GetType("System.String")), new DataColumn("Sell_Num", Type.GetType("System.Int32")), new DataColumn("Sell_Time", Type.GetType("System.String")) });
-                for (int l = 0; l < list2.Count; l++)
+                buyerTable.Columns.AddRange(new DataColumn[] { new DataColumn("ID", Type.GetType("System.Int32")), new DataColumn("Seller", Type.GetType("System.String")), new DataColumn("Seller_Rank", Type.GetType("System.Int32")), new DataColumn("Item_Title", Type.GetType("System.String")), new DataColumn("Item_Price", Type.GetType("System.String")), new DataColumn("Sell_Num", Type.GetType("System.Int32")), new DataColumn("Sell_Time", Type.GetType("System.String")) });
+                for (int i = 0; i < buyers.Count; i++)
                 {
-                    DataRow row = table4.NewRow();
-                    row["ID"] = l + 1;
-                    row["Seller"] = list2[l].Seller;
-                    row["Seller_Rank"] = ConvertHelper.GetInteger(list2[l].Seller_Rank);
-                    row["Sell_Num"] = ConvertHelper.GetInteger(list2[l].Sell_Num);
-                    row["Sell_Time"] = ConvertHelper.GetString(list2[l].Sell_Time);
-                    table4.Rows.Add(row);
+                    DataRow row = buyerTable.NewRow();
+                    row["ID"] = i + 1;
+                    row["Seller"] = buyers[i].Seller;
+                    row["Seller_Rank"] = ConvertHelper.GetInteger(buyers[i].Seller_Rank);
+                    row["Sell_Num"] = buyers[i].Sell_Num;
+                    row["Sell_Time"] = buyers[i].Sell_Time;
+                    buyerTable.Rows.Add(row);
                 }
-                this.gv_Seller.DataSource = table4;
+                this.gv_Seller.DataSource = buyerTable;
             }
         }
 
@@ -508,7 +503,7 @@ namespace ItemSaleAnalysis
         /// Sell_Time is a text key whose format depends on Trend_Type: "yyyy-MM-dd" for days,
         /// "yyyy-" plus a week number for weeks, and "yyyy-MM" for months.
         /// </summary>
-        private void InsertIntoTrend_Data(string dt, int Sell_Num, int Trend_Type)
+        private void InsertIntoTrend_Data(string sellTime, int Sell_Num, int Trend_Type)
         {
             using (SQLiteConnection conn = new SQLiteConnection(this.connectionString))
             {
@@ -516,7 +511,7 @@ namespace ItemSaleAnalysis
                 using (SQLiteCommand cmd = new SQLiteCommand(conn))
                 {
                     cmd.CommandText = " Insert Into Trend_Data (Sell_Time,Sell_Num,Trend_Type ) Values (@Sell_Time,@Sell_Num,@Trend_Type ) ";
-                    cmd.Parameters.AddRange(new SQLiteParameter[] { new SQLiteParameter("@Sell_Time", dt), new SQLiteParameter("@Sell_Num", Sell_Num), new SQLiteParameter("@Trend_Type", Trend_Type) });
+                    cmd.Parameters.AddRange(new SQLiteParameter[] { new SQLiteParameter("@Sell_Time", sellTime), new SQLiteParameter("@Sell_Num", Sell_Num), new SQLiteParameter("@Trend_Type", Trend_Type) });
                     cmd.ExecuteNonQuery();
                 }
                 conn.Close();
