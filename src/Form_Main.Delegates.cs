@@ -69,13 +69,11 @@ namespace ItemSaleAnalysis
             // Implements the IComparer method Compare.
             public int Compare(object x, object y)
             {
-                int xTemp;
-                int yTemp;
+                int xi;
+                int yi;
                 // Both keys are tested, so swapping them always reverses the result.
-                if (int.TryParse(x.ToString(), out xTemp) && int.TryParse(y.ToString(), out yTemp))
+                if (int.TryParse(x.ToString(), out xi) && int.TryParse(y.ToString(), out yi))
                 {
-                    int xi = ConvertHelper.GetInteger(x);
-                    int yi = ConvertHelper.GetInteger(y);
                     // Explicit three-way compare rather than subtraction, so keys near
                     // int.MinValue or int.MaxValue cannot overflow and flip the sign.
                     if (xi > yi)

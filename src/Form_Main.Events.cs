@@ -29,8 +29,8 @@ namespace ItemSaleAnalysis
             #region 建立新独立字典
             // The headers below are assigned by position. This column list and the renames must
             // stay in the same order, seven columns.
-            string T2 = " Select Seller,Seller_Rank,Item_Title,Item_Cats,Item_Price,Sell_Num,Sell_Time From Sell_Log Order By Sell_Time Desc ";
-            DataTable dt = ExecuteDataTable(T2, null);
+            string sql = " Select Seller,Seller_Rank,Item_Title,Item_Cats,Item_Price,Sell_Num,Sell_Time From Sell_Log Order By Sell_Time Desc ";
+            DataTable dt = ExecuteDataTable(sql, null);
             #endregion
 
             // An empty table only shows a message, and no save dialog opens.
@@ -275,9 +275,8 @@ namespace ItemSaleAnalysis
             // first and second '?' is searched. Each parameter checked before a match must
             // contain '='.
             string iid = "";
-            string url1 = url;
-            if (url1.IndexOf('?') < 0) return iid;
-            string itemid = url1.Split(new[] { '?' })[1];
+            if (url.IndexOf('?') < 0) return iid;
+            string itemid = url.Split(new[] { '?' })[1];
             string[] itemids = itemid.Split(new[] { '&' });
             for (int i = 0; i < itemids.Length; i++)
             {
