@@ -5,8 +5,8 @@ using UserClassLibrary;
 namespace ItemSaleAnalysis
 {
     /// <summary>
-    /// One point on the profit-over-time chart: the time label for the X axis and profit for the Y
-    /// axis.
+    /// One point on the sales trend chart: the time label for the X axis and the quantity sold for
+    /// the Y axis, under the names Time and Profit that the chart's series reads.
     /// </summary>
     public class LineAreaSeriesData
     {
